@@ -1,0 +1,14 @@
+using UnityEngine;
+
+[System.Serializable]
+public class BackgroundImageSize_MyScript : MonoBehaviour {
+	// Use this for initialization
+	public void Start () {
+		// Sizes the texture to the whole screen in pixels, so it is set once at start and not
+		// updated if the resolution changes.
+		Rect temp = new Rect(0,0,Screen.width, Screen.height);
+		GetComponent<GUITexture>().pixelInset = temp;
+	}
+
+	public void Main () {}
+}

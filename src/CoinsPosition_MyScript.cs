@@ -1,0 +1,26 @@
+using UnityEngine;
+
+[System.Serializable]
+public class CoinsPosition_MyScript : MonoBehaviour 
+{
+	public GameObject car;
+	
+	/// <summary>
+	/// Spins 60 degrees per second around the y axis.
+	/// </summary>
+	public virtual void Update () {
+		transform.Rotate(0,60*Time.deltaTime,0);
+		
+		// Once the coin is more than 15 units behind the car it jumps 300 units ahead, so the same
+		// coins keep reappearing in front.
+		if( !(transform.position.z >= car.transform.position.z - 15 ) )
+			updateCoinPosition();
+	}
+	
+	public virtual void updateCoinPosition() {
+		float zVal = transform.position.z+300;
+		Vector3 gamePos = transform.position;
+		gamePos.z = zVal;
+		transform.position = gamePos;
+	}
+}

@@ -1,0 +1,24 @@
+using UnityEngine;
+using System;
+
+[Serializable]
+public class GameOver_TotalScore : MonoBehaviour
+{
+    public GameOver_TotalScore()
+    {
+    }
+
+    public virtual void Start()
+    {
+        // A large font of 8% of the screen height, offset up by a quarter of the screen.
+        GetComponent<GUIText>().fontSize = (int) (Screen.height * 0.08f);
+        var y = Screen.height / 4;
+        var pos = GetComponent<GUIText>().pixelOffset;
+        pos.y = y;
+        GetComponent<GUIText>().pixelOffset = pos;
+    }
+
+    public void Main()
+    {
+    }
+}

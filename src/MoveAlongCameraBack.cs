@@ -1,0 +1,16 @@
+using UnityEngine;
+
+[System.Serializable]
+public class MoveAlongCameraBack : MonoBehaviour {
+
+	public GameObject camera_GO;
+
+	public virtual void LateUpdate () {
+		// Keeps the object 215 units behind the camera on Z; LateUpdate runs after the camera has
+		// moved.
+		float newZposition = camera_GO.transform.position.z - 215;
+		Vector3 newposition = gameObject.transform.position;
+		newposition.z=newZposition;
+		gameObject.transform.position = newposition;
+	}
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+
+[System.Serializable]
+public class ReCreateGameObjects_ExtraLife : MonoBehaviour {
+
+	
+	/// <summary>
+	/// Releases and resets the car, then refills traffic, and removes this helper after 2 seconds.
+	/// </summary>
+	public virtual void Start () {
+		GameObject car = GameObject.FindGameObjectWithTag("Car");
+		CarControl_MyScript carControlScript = (CarControl_MyScript)car.GetComponent("CarControl_MyScript");
+		carControlScript.releaseCar();
+		carControlScript.resetGame();
+		GameObject CreateTraffic = GameObject.FindGameObjectWithTag("CreateTraffic");
+		CreateNewTrafficObject CTO = (CreateNewTrafficObject)CreateTraffic.GetComponent("CreateNewTrafficObject");
+		CTO.createFirstTrafficCars();
+		Destroy(gameObject,2);
+	}
+}
