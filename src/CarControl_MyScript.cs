@@ -13,6 +13,8 @@ public class CarControl_MyScript : MonoBehaviour
 {
 	[NonSerialized]
 	public static CarControl_MyScript carControl_Instance;
+	public static int twoway_traffic = 2;
+	public static string highscore = "Highscore";
 	public GameObject camera_Obj;
 	public MainScoreBoard_MyScript mainScoreBoard_Script;
 	public MainCamera_MyScript cam_Script;

@@ -6,7 +6,7 @@ using System;
 [Serializable]
 public class OpponentCar_CollisonCheck : UnityEngine.MonoBehaviour
 {
-    public CarControl_OppoScript oppoCar_Scrip;
+    public OpponentCar_MyScript oppoCar_Scrip;
 
     public OpponentCar_CollisonCheck()
     {
@@ -16,7 +16,7 @@ public class OpponentCar_CollisonCheck : UnityEngine.MonoBehaviour
     {
         // Needs exactly one object tagged "OpponentCar" present at Start.
         UnityEngine.GameObject oppoCar = ((UnityEngine.GameObject)(UnityEngine.GameObject.FindGameObjectWithTag("OpponentCar")));
-        oppoCar_Scrip = ((CarControl_OppoScript)(oppoCar.GetComponent("CarControl_OppoScript")));
+        oppoCar_Scrip = ((OpponentCar_MyScript)(oppoCar.GetComponent("OpponentCar_MyScript")));
     }
 
     public virtual void OnTriggerEnter(UnityEngine.Collider collider)

@@ -53,6 +53,8 @@ public class OpponentCar_MyScript : UnityEngine.MonoBehaviour
     private System.Single bottomSpeed = 20;
     public System.Boolean brakeCheck_Collison;
     public System.Boolean turnCheck_Collison;
+    public System.Boolean brakeApplied;
+    public System.Boolean accelerationPressed;
 
     public OpponentCar_MyScript()
     {
@@ -222,7 +224,7 @@ public class OpponentCar_MyScript : UnityEngine.MonoBehaviour
             applySuddenBrake();
             showIndicator = false;
         }
-        else if (brakeCheck_Collison)
+        else if (brakeCheck_Collison || brakeApplied)
         {
             showIndicator = true;
             applyBrake();

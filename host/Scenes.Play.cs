@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Host
+{
+	public static partial class Scenes
+	{
+		static void PlayGame() { }
+	}
+}
