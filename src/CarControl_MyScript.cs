@@ -434,7 +434,7 @@ public class CarControl_MyScript : MonoBehaviour
 			StartCoroutine(this.showGameOverScreen());
 		} else if (!this.playercar_Script.gamePaused) {
 			if (this.driveDirection == 2) {
-				this.checkOppositeDirection();
+				if (this.currentSpeed > 30f) this.checkOppositeDirection();
 				if (this.gameMode != "Challenge" && this.gameMode != "PoliceChase" && this.gameMode != "OneOnOne" && this.driveDirection == 2 && this.currentSpeed > 30f) {
 					this.updateOppositeDirectionText();
 				}
@@ -462,7 +462,7 @@ public class CarControl_MyScript : MonoBehaviour
 			if (this.bonusMode) {
 				this.calculateBonusCash();
 				this.mainScoreBoard_Script.AddNormalScore(this.currentSpeed, this.highspeedReached);
-			} else if (this.gameMode != "Challenge" && this.gameMode != "PoliceChase") {
+			} else if (this.gameMode != "Challenge" && this.gameMode != "PoliceChase" && this.gameMode != "OneOnOne") {
 				this.mainScoreBoard_Script.AddNormalScore(this.currentSpeed, this.highspeedReached);
 			}
 			this.calculateDistance();

@@ -17,6 +17,16 @@ public class CoinsPosition_MyScript : MonoBehaviour
 			updateCoinPosition();
 	}
 	
+	/// <summary>
+	/// The player's car picks the coin up: it counts and moves on ahead like a passed coin.
+	/// </summary>
+	public virtual void OnTriggerEnter(Collider other) {
+		if (other.gameObject.tag == "Car") {
+			CoinsScore_MyScript.instance.AddCointCount();
+			updateCoinPosition();
+		}
+	}
+	
 	public virtual void updateCoinPosition() {
 		float zVal = transform.position.z+300;
 		Vector3 gamePos = transform.position;

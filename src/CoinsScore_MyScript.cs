@@ -9,7 +9,7 @@ public class CoinsScore_MyScript : MonoBehaviour
     /// missing car fails at first use.
     /// </summary>
     public CarControl_MyScript carControlScript;
-    public CoinsScore_MyScript instance;
+    public static CoinsScore_MyScript instance;
     public int coins_count;
     /// <summary>
     /// Counts one coin per call and restarts the pickup sound so quick pickups each play from the

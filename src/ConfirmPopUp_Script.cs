@@ -92,6 +92,7 @@ public class ConfirmPopUp_Script : MonoBehaviour
     public virtual void yesButtonClicked()
     {
         playClickSound();
+        string shownType = typeOfPopUp;
         // The branch names must match the strings callers pass to showPopUp exactly, case
         // included.
         if (typeOfPopUp == "SellCar")
@@ -187,8 +188,8 @@ public class ConfirmPopUp_Script : MonoBehaviour
             atmosphere_script.nightPurchaseConfirm();
         }
 
-        // Runs after every confirm, so the type key is cleared even for an unknown key.
-        hidePopUp();
+        // Hides this popup, even for an unknown key, unless the confirm opened another (BuyCash).
+        if (typeOfPopUp == shownType) hidePopUp();
     }
 
     public virtual void noButtonClicked()

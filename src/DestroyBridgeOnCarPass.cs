@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Disables, without destroying, its object once the camera is more than 40 units past it; the
+/// Disables, without destroying, its object once the camera is more than 40 units past it, and has
+/// the next block laid ahead; the
 /// pooled block can then be repositioned.
 /// </summary>
 [System.Serializable]
@@ -15,7 +16,6 @@ public class DestroyBridgeOnCarPass : MonoBehaviour
         camera_obj = GameObject.FindGameObjectWithTag("MainCamera");
 
         GameObject terrian = GameObject.FindGameObjectWithTag("CreateTerrian");
-        // Looked up but never used by this class.
         terrian_script = (CreateTerrian_MyScript)terrian.GetComponent("CreateTerrian_MyScript");
     }
 
@@ -25,6 +25,7 @@ public class DestroyBridgeOnCarPass : MonoBehaviour
         if (camera_obj.transform.position.z > transform.position.z + 40)
         {
             gameObject.SetActive(false);
+            terrian_script.createNewTerrian();
         }
     }
 

@@ -18,6 +18,8 @@ namespace UnityEngine
 
 		static readonly List<GameObject> objects = new List<GameObject>();
 		static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
+		// Scripts awake but not started, in the order they woke: Start follows that order.
+		static readonly List<MonoBehaviour> unstarted = new List<MonoBehaviour>();
 		static readonly List<KeyValuePair<Object, float>> doomed = new List<KeyValuePair<Object, float>>();
 		static readonly List<Routine> routines = new List<Routine>();
 		static readonly List<Delayed> calls = new List<Delayed>();
@@ -51,7 +53,8 @@ namespace UnityEngine
 		/// <summary>Empties the player: no scene, no objects, fresh clock, input and prefs file.</summary>
 		public static void Reset(string prefsPath)
 		{
-			objects.Clear(); behaviours.Clear(); doomed.Clear(); routines.Clear(); calls.Clear(); composed.Clear(); scenes.Clear();
+			foreach (GameObject go in objects.ToList()) DestroyNow(go);
+			objects.Clear(); behaviours.Clear(); unstarted.Clear(); doomed.Clear(); routines.Clear(); calls.Clear(); composed.Clear(); scenes.Clear();
 			pendingLevel = -1; loading = false; fixedDebt = 0f; frameCount = 0; time = 0f;
 			SceneName = ""; LoadedLevel = 0; SceneLoaded = null; Rendered = null;
 			Time.Reset();
@@ -171,9 +174,11 @@ namespace UnityEngine
 			while (again)
 			{
 				again = false;
-				foreach (MonoBehaviour b in behaviours.ToArray())
+				foreach (MonoBehaviour b in unstarted.ToArray())
 				{
-					if (b.destroyed || b.started || !b.awoken || !b.enabled || !b.go.activeInHierarchy) continue;
+					if (b.destroyed) { unstarted.Remove(b); continue; }
+					if (!b.enabled || !b.go.activeInHierarchy) continue;
+					unstarted.Remove(b);
 					b.started = true;
 					again = true;
 					object result = Call(b, "Start", null);
@@ -259,12 +264,15 @@ namespace UnityEngine
 
 		static void Wake(MonoBehaviour b)
 		{
-			if (!b.awoken)
-			{
-				b.awoken = true;
-				Call(b, "Awake", null);
-			}
+			if (!b.awoken) Awake(b);
 			if (!b.destroyed && b.enabled && b.go.activeInHierarchy) Call(b, "OnEnable", null);
+		}
+
+		static void Awake(MonoBehaviour b)
+		{
+			b.awoken = true;
+			unstarted.Add(b);
+			Call(b, "Awake", null);
 		}
 
 		// Sends Awake (first time) and OnEnable to the scripts of an object that has just become
@@ -290,7 +298,7 @@ namespace UnityEngine
 			Dictionary<Object, Object> map = new Dictionary<Object, Object>();
 			GameObject copy = CopyTree(source, null, map);
 			foreach (KeyValuePair<Object, Object> pair in map.ToList())
-				if (pair.Key is Component) CopyFields((Component)pair.Key, (Component)pair.Value, map);
+				if (pair.Key is Component && !(pair.Key is Transform)) CopyFields((Component)pair.Key, (Component)pair.Value, map);
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
 			copy.name = source.name + "(Clone)";
@@ -333,7 +341,7 @@ namespace UnityEngine
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
 					// Unity copies what it serializes: public fields of scripts, and the engine's own data.
-					if ((f.Attributes & FieldAttributes.NotSerialized) != 0 || (!engineType && !f.IsPublic)) continue;
+					if (f.IsDefined(typeof(NonSerializedAttribute), false) || (!engineType && !f.IsPublic)) continue;
 					f.SetValue(to, Remap(f.GetValue(from), map));
 				}
 			}
@@ -445,7 +453,7 @@ namespace UnityEngine
 			List<MonoBehaviour> wake = composed.OfType<MonoBehaviour>().ToList();
 			composed.Clear();
 			foreach (MonoBehaviour b in wake)
-				if (!b.destroyed && b.go.activeInHierarchy && !b.awoken) { b.awoken = true; Call(b, "Awake", null); }
+				if (!b.destroyed && b.go.activeInHierarchy && !b.awoken) Awake(b);
 			foreach (MonoBehaviour b in wake)
 				if (!b.destroyed && b.enabled && b.go.activeInHierarchy) Call(b, "OnEnable", null);
 			if (SceneLoaded != null) SceneLoaded(SceneName);

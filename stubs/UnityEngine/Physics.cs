@@ -101,10 +101,11 @@ namespace UnityEngine
 			return id;
 		}
 
+		// Wheel colliders are suspension rays in Unity, not boxes: they take no part here.
 		static List<Collider> Live()
 		{
 			return EngineHost.Objects.Where(o => o.activeInHierarchy)
-				.SelectMany(o => o.components.OfType<Collider>()).Where(c => !c.destroyed).ToList();
+				.SelectMany(o => o.components.OfType<Collider>()).Where(c => !c.destroyed && !(c is WheelCollider)).ToList();
 		}
 
 		internal static void Step(float dt)
