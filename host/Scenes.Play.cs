@@ -323,6 +323,8 @@ namespace Host
 			GameObject popup = prefab ? EngineHost.Prefab(name) : Obj(name);
 			GameObject text = EngineHost.Child(popup, prefab ? EngineHost.Prefab("text") : Obj("text"), Vector3.zero);
 			GameObject shadow = EngineHost.Child(popup, prefab ? EngineHost.Prefab("textshadow") : Obj("textshadow"), Vector3.zero);
+			text.With<GUIText>();
+			shadow.With<GUIText>();
 			T script = popup.With<T>();
 			typeof(T).GetField("text").SetValue(script, text);
 			typeof(T).GetField("textshadow").SetValue(script, shadow);

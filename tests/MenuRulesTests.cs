@@ -55,7 +55,7 @@ namespace Tests
 				Assert.Equal(-1, game.Int("DailyBonus"));
 
 				game.Set("DailyBonusTime", DateTime.Now.AddSeconds(-1).ToString());
-				game.Do("click empty_texture", "frames 2", Play, "frames 2");
+				game.Do("click empty_texture", "frames 2", Play, "frames 3");
 				Assert.Contains("text dailybonus_text \"DAILY BONUS\\n(SPEED CASH)\"", game.Screen());
 				game.Do("click bonus_Active", "frames 2");
 				Assert.Equal("PlayGame", game.Scene);
