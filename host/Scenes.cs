@@ -103,11 +103,7 @@ namespace Host
 		static void HomeScreen()
 		{
 			Fader();
-			GameObject music = EngineHost.Prefab("menu_music");
-			music.tag = "MenuMusic";
-			music.With<AudioSource>();
-			music.With<MenuMusic>();
-			MainCamera().With<HomeScreen_MyScript>().menu_music = music;
+			MainCamera().With<HomeScreen_MyScript>().menu_music = MenuMusicPrefab();
 			Panel<HomescreenBottomOptions_Background>("bottom_options_background");
 			Panel<HomescreenLeftOptions_Background>("left_options_background");
 			Panel<SetHomeBannerFullScreen>("home_banner");

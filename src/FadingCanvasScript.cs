@@ -21,7 +21,7 @@ public class FadingCanvasScript : MonoBehaviour
 	public virtual void Awake()
 	{
 		fade_Image = GetComponent<Image>();
-		// Every scene opens covered; the screen's Start calls fadeInCanvas to uncover it.
+		// Every scene opens covered; Start uncovers it.
 		if (fade_Image != null)
 		{
 			Color color = fade_Image.color;
@@ -29,6 +29,14 @@ public class FadingCanvasScript : MonoBehaviour
 			fade_Image.color = color;
 			fade_Image.enabled = true;
 		}
+	}
+
+	/// <summary>
+	/// Each screen opens with the fade in, also where no script of the screen asks for it.
+	/// </summary>
+	public virtual void Start()
+	{
+		fadeInCanvas();
 	}
 
 	public virtual void fadeInCanvas()

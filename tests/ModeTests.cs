@@ -23,15 +23,24 @@ namespace Tests
 			return EngineHost.SceneObjects.Where(o => o.transform.parent == parent.transform).ToArray();
 		}
 
-		/// <summary>A run as the menus or the host start it: the prefs, then PlayGame, past the 3-2-1-GO.</summary>
-		static Game Drive(string mode, string atmosphere = "Day", int dailyBonus = 0)
+		/// <summary>
+		/// A run reached as the player reaches it: the mode select's tiles, the host's mode command
+		/// (PoliceChase, OneOnOne) or the location picker, then past the 3-2-1-GO.
+		/// </summary>
+		static Game Drive(string mode, string atmosphere = "Day")
 		{
-			Game game = new Game();
-			game.Set("GameMode", mode);
-			game.Set("Atmosphere", atmosphere);
-			game.Set("DailyBonus", dailyBonus);
+			Game game = new Game().Home();
 			game.Set("TotalCoins", 1000);
-			game.Do("load PlayGame", "wait 4.2");
+			if (atmosphere != "Day")
+			{
+				game.Set("GameMode", mode);
+				game.Do("load SelectLocation", "frames 2", "click select_" + atmosphere.ToLowerInvariant(), "frames 2");
+			}
+			else if (mode == "PoliceChase" || mode == "OneOnOne") game.Do("mode " + mode, "load PlayGame");
+			else game.ModeSelect().Do("click " + mode, "frames 2");
+			if (game.Scene == "SelectEndlessMode") game.Do("click select_twoway", "frames 2");
+			Assert.Equal("PlayGame", game.Scene);
+			game.Do("wait 4.2");
 			return game;
 		}
 
@@ -47,7 +56,7 @@ namespace Tests
 		[Fact]
 		public void TimeTrialCountsDownAHundredSecondsAndEndsOnTheBoard()
 		{
-			using (Game game = Drive("TimeTrail"))
+			using (Game game = Drive("select_timetrail"))
 			{
 				Assert.Contains("timetrial_text \"100\"", game.Screen());
 				game.Do(Accelerator + "5");
@@ -65,7 +74,7 @@ namespace Tests
 		[Fact]
 		public void TheClockTakesAndAddsSecondsAndStopsWhilePaused()
 		{
-			using (Game game = Drive("TimeTrail"))
+			using (Game game = Drive("select_timetrail"))
 			{
 				Clock.decreaseTimeCount(5);
 				Assert.Contains("timetrial_text \"95\"", game.Do("frames 1", "screen"));
@@ -83,7 +92,7 @@ namespace Tests
 		[Fact]
 		public void AChallengeIsWonOverItsDistanceAndLostWhenTimeRunsOut()
 		{
-			using (Game game = Drive("Challenge"))
+			using (Game game = Drive("select_challenge"))
 			{
 				string start = game.Do(Accelerator + "10", "screen");
 				Assert.Matches("distance_text \"DISTANCE LEFT\\\\n0\\.[0-9]{2} Km\"", start);
@@ -95,7 +104,7 @@ namespace Tests
 				Assert.Equal(1250, game.Int("TotalCoins"));
 				Assert.Equal(2, game.Int("Challenge_Level"));
 			}
-			using (Game game = Drive("Challenge"))
+			using (Game game = Drive("select_challenge"))
 			{
 				Clock.decreaseTimeCount(100);
 				string board = game.Do("wait 2", "screen");
@@ -108,7 +117,7 @@ namespace Tests
 		[Fact]
 		public void TheDailyBonusRunPaysTheCashItGathers()
 		{
-			using (Game game = Drive("TimeTrail", dailyBonus: 1))
+			using (Game game = Drive("bonus_Active"))
 			{
 				game.Do(Accelerator + "10");
 				int cash = Mathf.RoundToInt(Car.bonusCash);
@@ -152,10 +161,9 @@ namespace Tests
 		[Fact]
 		public void TheOneOnOneOpponentRacesBrakesForTrafficAndACrashLoses()
 		{
-			using (Game game = new Game())
+			using (Game game = new Game().Home())
 			{
-				game.Set("GameMode", "OneOnOne");
-				game.Do("load PlayGame", "wait 2");
+				game.Do("mode OneOnOne", "load PlayGame", "wait 2");
 				OpponentCar_MyScript opponent = Find<OpponentCar_MyScript>();
 				Assert.Equal(Car.transform.position.z, opponent.transform.position.z);
 				game.Do("wait 6");

@@ -32,10 +32,11 @@ namespace Tests
 		[Fact]
 		public void TheCarSpeedsUpAfterTheCountdownAndTheRoadKeepsComing()
 		{
-			using (Game game = new Game())
+			using (Game game = new Game().Home())
 			{
-				game.Set("DriveDirections", 2);
-				Assert.Contains("resume_countdown \"3\"", game.Do("load PlayGame", "frames 1", "screen"));
+				game.ModeSelect().Do("click select_oneway", "frames 2", "click select_twoway", "frames 1");
+				Assert.Equal("PlayGame", game.Scene);
+				Assert.Contains("resume_countdown \"3\"", game.Do("frames 1", "screen"));
 				Assert.Contains("resume_countdown \"GO !!\"", game.Do("wait 3.1", "screen"));
 				game.Do("wait 1", Accelerator + "6");
 				Assert.True(Car.currentSpeed > 100f);
