@@ -1,9 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Disables, without destroying, its object once the camera is more than 40 units past it, and has
-/// the next block laid ahead; the
-/// pooled block can then be repositioned.
+/// Disables, without destroying, its object once the camera is more than 40 units past it; the
+/// pooled block can then be repositioned. It has the next block laid ahead.
 /// </summary>
 [System.Serializable]
 public class DestroyBridgeOnCarPass : MonoBehaviour
