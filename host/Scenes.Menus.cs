@@ -223,13 +223,6 @@ namespace Host
 			return parent;
 		}
 
-		static GameObject Label(string name)
-		{
-			GameObject label = Obj(name);
-			label.With<GUIText>();
-			return label;
-		}
-
 		static GameObject In(this GameObject parent, string name)
 		{
 			return EngineHost.Child(parent, Obj(name), Vector3.zero);
