@@ -169,29 +169,24 @@ namespace Host
 		{
 			List<string> output = new List<string>();
 			output.Add("scene " + EngineHost.SceneName);
+			// Has reads a component without making one on a placeholder.
 			foreach (GameObject o in EngineHost.SceneObjects.Where(x => x.activeInHierarchy))
 			{
-				GUIText gt = Own<GUIText>(o);
+				GUIText gt = EngineHost.Has<GUIText>(o);
 				if (gt != null && gt.enabled)
 					output.Add("text " + o.name + " \"" + Flat(gt.text) + "\"" + (gt.color.a < 0.995f ? " alpha " + gt.color.a.ToString("0.00", CultureInfo.InvariantCulture) : ""));
-				TextMesh tm = Own<TextMesh>(o);
+				TextMesh tm = EngineHost.Has<TextMesh>(o);
 				if (tm != null && tm.text.Length > 0) output.Add("mesh " + o.name + " \"" + Flat(tm.text) + "\"");
-				Text ut = Own<Text>(o);
+				Text ut = EngineHost.Has<Text>(o);
 				if (ut != null && ut.enabled && ut.text.Length > 0) output.Add("ui-text " + o.name + " \"" + Flat(ut.text) + "\"");
-				GUITexture tx = Own<GUITexture>(o);
+				GUITexture tx = EngineHost.Has<GUITexture>(o);
 				if (tx != null && tx.enabled) output.Add("texture " + o.name + " " + tx.pixelInset);
-				Button bt = Own<Button>(o);
+				Button bt = EngineHost.Has<Button>(o);
 				if (bt != null) output.Add("ui-button " + o.name + (bt.interactable ? "" : " (not interactable)"));
 			}
 			foreach (KeyValuePair<string, Rect> b in EngineHost.Buttons)
 				output.Add("button " + (b.Key.Length > 0 ? b.Key : "(blank)") + " " + b.Value);
 			return output;
-		}
-
-		// Reads a component without making one on a placeholder.
-		static T Own<T>(GameObject o) where T : Component
-		{
-			return EngineHost.Has<T>(o);
 		}
 
 		static string Flat(string s) { return s.Replace("\n", "\\n"); }

@@ -150,7 +150,6 @@ namespace UnityEngine
 					if (!touching.Contains(key)) entered.Add(new KeyValuePair<Box, Box>(a, b));
 				}
 			}
-			Dictionary<long, Collider[]> byKey = new Dictionary<long, Collider[]>();
 			foreach (Collider c in ids.Keys.ToList())
 				if (c.destroyed) ids.Remove(c);
 			HashSet<long> ended = new HashSet<long>(touching.Where(k => !now.Contains(k)));
