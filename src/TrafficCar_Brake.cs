@@ -12,20 +12,19 @@ public class TrafficCar_Brake : MonoBehaviour
 {
 	public bool collisiondetected;
 	public Vector3 oppositeCarSpeed;
-	List<GameObject> carsInside;
+	List<GameObject> carsInside = new List<GameObject>();
 
 	/// <summary>
 	/// A pooled car comes back with an empty trigger: no exit is reported while it is switched off.
 	/// </summary>
 	public virtual void OnEnable()
 	{
-		carsInside = new List<GameObject>();
+		carsInside.Clear();
 		updateCollisionValues();
 	}
 
 	public virtual void OnTriggerEnter(Collider collider)
 	{
-		checkCarsList();
 		if (isOtherCar(collider) && !carsInside.Contains(collider.gameObject))
 		{
 			carsInside.Add(collider.gameObject);
@@ -35,7 +34,6 @@ public class TrafficCar_Brake : MonoBehaviour
 
 	public virtual void OnTriggerExit(Collider collider)
 	{
-		checkCarsList();
 		carsInside.Remove(collider.gameObject);
 		updateCollisionValues();
 	}
@@ -47,7 +45,6 @@ public class TrafficCar_Brake : MonoBehaviour
 
 	public virtual void updateCollisionValues()
 	{
-		checkCarsList();
 		// A car switched off or destroyed while inside never reports its exit.
 		for (int i = carsInside.Count - 1; i >= 0; i--)
 		{
@@ -65,14 +62,6 @@ public class TrafficCar_Brake : MonoBehaviour
 			{
 				oppositeCarSpeed = carBody.velocity;
 			}
-		}
-	}
-
-	public virtual void checkCarsList()
-	{
-		if (carsInside == null)
-		{
-			carsInside = new List<GameObject>();
 		}
 	}
 
