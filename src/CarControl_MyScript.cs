@@ -434,7 +434,7 @@ public class CarControl_MyScript : MonoBehaviour
 			StartCoroutine(this.showGameOverScreen());
 		} else if (!this.playercar_Script.gamePaused) {
 			if (this.driveDirection == 2) {
-				if (this.currentSpeed > 30f) this.checkOppositeDirection();
+				this.checkOppositeDirection();
 				if (this.gameMode != "Challenge" && this.gameMode != "PoliceChase" && this.gameMode != "OneOnOne" && this.driveDirection == 2 && this.currentSpeed > 30f) {
 					this.updateOppositeDirectionText();
 				}

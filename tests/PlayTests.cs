@@ -146,14 +146,8 @@ namespace Tests
 		}
 
 		[Fact]
-		public void OppositeTimeCountsOnlyAbove30OnTwoWayRoads()
+		public void OppositeTimeDoesNotCountOnOneWayRoads()
 		{
-			using (Game game = Drive())
-			{
-				game.Do("wait 5");
-				Assert.InRange(Car.currentSpeed, 20f, 30f);
-				Assert.Equal(0f, Car.oppositeDistanceTime);
-			}
 			using (Game game = Drive(directions: 1))
 			{
 				game.Do(Accelerator + "5");
