@@ -451,7 +451,7 @@ namespace Host
 			GameObject road = EngineHost.Prefab("road");
 			road.With<Renderer>();
 			road.With<DestroyRoadOnCarPass>();
-			Obj("RoadCreator").With<CreateRoad>().road = road;
+			Obj("RoadCreator", "CreateRoad").With<CreateRoad>().road = road;
 		}
 
 		/// <summary>Roadside poles that BGLooper moves ahead, and coins along the lanes.</summary>

@@ -53,7 +53,29 @@ namespace Tests
 				Assert.DoesNotContain(Live<DestroyBridgeOnCarPass>(), b => b.transform.position.z + 40f < Camera.main.transform.position.z);
 				Assert.Contains(Live<TrafficScript>(), t => t.transform.position.z > z + 50f && t.currentSpeed > 0f);
 				Assert.InRange(Camera.main.transform.position.z, z - 30f, z);
+				RoadAhead("cementroad_material");
+				game.Do(Accelerator + "34");
+				RoadAhead("cementroad_material");
 			}
+			using (Game game = Drive(settings: g => g.Set("Atmosphere", "Snow")))
+			{
+				game.Do(Accelerator + "20");
+				RoadAhead("snowroad_material");
+				game.Do(Accelerator + "40");
+				RoadAhead("snowroad_material");
+			}
+		}
+
+		/// <summary>Nine road pieces in the setting's material, some ahead of the car, none left behind the camera.</summary>
+		static void RoadAhead(string material)
+		{
+			DestroyRoadOnCarPass[] road = Live<DestroyRoadOnCarPass>();
+			Assert.Equal(9, road.Length);
+			Assert.Contains(road, r => r.transform.position.z > Car.transform.position.z + 10f);
+			Assert.All(road, r => Assert.True(r.transform.position.z + 40f >= Camera.main.transform.position.z));
+			Assert.All(road, r => Assert.Equal(material, r.roadMaterial.name));
+			// A piece laid this frame puts its material on at its Start, in the next frame.
+			Assert.All(road.OrderBy(r => r.transform.position.z).Take(8), r => Assert.Equal(material, r.GetComponent<Renderer>().materials[0].name));
 		}
 	
 		[Fact]
