@@ -89,11 +89,10 @@ namespace Host
 			UnityAction[] unlockPaint = { paints.unlockPaint3Clicked, paints.unlockPaint4Clicked, paints.unlockPaint5Clicked, paints.unlockPaint6Clicked, paints.unlockPaint7Clicked, paints.unlockPaint8Clicked };
 			for (int i = 3; i <= 8; i++) paintTiles.UIButton("paint" + i, unlockPaint[i - 3]);
 
-			// Each tab shows its group and hides the others; the wheels tab also shows which wheels
-			// the selected car owns.
+			// Each tab shows its group and hides the others.
 			garage.updagradeTabButton = Tab(canvas, "upgrade_tab", garage.upgradeTabClicked, () => wheelTiles.SetActive(false), () => paintTiles.SetActive(false));
 			garage.wheelsTabButton = Tab(canvas, "wheels_tab", () => tiles.SetActive(false), () => paintTiles.SetActive(false), () => wheelTiles.SetActive(true),
-				() => wheels.checkAndUnlockWheels(garage.selectedCar), wheels.updateWheelTiles);
+				wheels.updateWheelTiles);
 			garage.paintTabButton = Tab(canvas, "paint_tab", () => tiles.SetActive(false), () => wheelTiles.SetActive(false), () => paintTiles.SetActive(true));
 		}
 

@@ -49,6 +49,14 @@ public class CarWheelUpgrade_Methods : MonoBehaviour
 
 	}
 	
+	// The shop follows the car the garage shows, also after its Next and Prev buttons.
+	public virtual void Update (){
+		if(selectedCar != carupgrade.selectedCar){
+			checkAndUnlockWheels(carupgrade.selectedCar);
+			updateWheelTiles();
+		}
+	}
+	
 	/// <summary>
 	/// Purchase flags are stored per car as strings, for example "Car1_wheel5_purchased" = "true";
 	/// anything else counts as locked.

@@ -79,12 +79,29 @@ namespace Tests
 				Assert.Contains("ui-text speed_coins \"2000\"", upgraded);
 				Assert.Contains("texture speed_bar (x 0, y 0, w 173,", upgraded);
 
+				game.Do("click paint_tab", "click paint4", Yes);
+				Assert.Equal("true", game.Str("Van_paint4_purchased"));
+				Assert.Equal(3000, game.Int("TotalCoins"));
+			}
+		}
+
+		[Fact]
+		public void TheWheelShopFollowsTheCarShownAfterNext()
+		{
+			using (Game game = new Game().Home().Garage())
+			{
 				game.Do("click wheels_tab", "click wheel3_lock", Yes);
 				Assert.Equal("true", game.Str("Van_wheel3_purchased"));
 				Assert.Contains("ui-button wheel3\n", game.Screen());
-				game.Do("click paint_tab", "click paint4", Yes);
-				Assert.Equal("true", game.Str("Van_paint4_purchased"));
-				Assert.Equal(2500, game.Int("TotalCoins"));
+
+				game.Do("click nextCar_img", "frames 1", "click wheel4_lock", Yes, "frames 1");
+				Assert.Equal("true", game.Str("Trolly_wheel4_purchased"));
+				Assert.Null(game.Str("Van_wheel4_purchased"));
+				Assert.Equal(8500, game.Int("TotalCoins"));
+				string trolly = game.Screen();
+				Assert.Contains("ui-button wheel4\n", trolly);
+				Assert.DoesNotContain("wheel4_lock", trolly);
+				Assert.Contains("ui-button wheel3_lock", trolly);
 			}
 		}
 
