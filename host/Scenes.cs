@@ -103,7 +103,11 @@ namespace Host
 		static void HomeScreen()
 		{
 			Fader();
-			MainCamera().With<HomeScreen_MyScript>().menu_music = MenuMusicPrefab();
+			HomeScreen_MyScript home = MainCamera().With<HomeScreen_MyScript>();
+			home.menu_music = MenuMusicPrefab();
+			// The Remove Ads group starts switched off; the script switches it on while ads show.
+			home.removeAds_GO = Obj("removeAds_GO").Holding("removeAds_Text", "removeAds_Back", out home.removeAds_Text, out home.removeAds_Back);
+			home.removeAds_GO.SetActive(false);
 			Panel<HomescreenBottomOptions_Background>("bottom_options_background");
 			Panel<HomescreenLeftOptions_Background>("left_options_background");
 			Panel<SetHomeBannerFullScreen>("home_banner");

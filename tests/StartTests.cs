@@ -81,12 +81,23 @@ namespace Tests
 		[Theory]
 		[InlineData(RuntimePlatform.Android, "BillingImplementationExample")]
 		[InlineData(RuntimePlatform.IPhonePlayer, "BillingExample_IOS")]
-		public void RemoveAdsOpensThePlatformsBillingScene(RuntimePlatform platform, string billing)
+		public void RemoveAdsOpensThePlatformsBillingSceneAndGoesOnceAdsAreRemoved(RuntimePlatform platform, string billing)
 		{
 			using (Game game = new Game(platform).Home())
 			{
+				string screen = game.Screen();
+				Assert.Contains("text removeAds_Text \"REMOVE ADS\"", screen);
+				Assert.Contains("texture removeAds_Back", screen);
 				game.Do("click empty 3", "frames 2");
 				Assert.Equal(billing, game.Scene);
+
+				game.Set("ShowAds", "false");
+				using (Game noAds = new Game(game, platform).Home())
+				{
+					screen = noAds.Screen();
+					Assert.DoesNotContain("removeAds", screen);
+					Assert.Equal(2, screen.Split("button empty ").Length - 1);
+				}
 			}
 		}
 	}
