@@ -4,7 +4,7 @@ using UnityEngine;
 namespace Host
 {
 	/// <summary>
-	/// dotnet run --project host -- [--platform Android|IPhonePlayer] [--screen 1280x720] [--prefs FILE]
+	/// dotnet run --project host -- [--platform Android|IPhonePlayer|LinuxEditor] [--screen 1280x720] [--prefs FILE]
 	/// Starts the game at its first scene and reads the player's commands from standard input.
 	/// </summary>
 	public static class Program
@@ -43,7 +43,7 @@ namespace Host
 		static int Usage(string problem)
 		{
 			Console.Error.WriteLine(problem);
-			Console.Error.WriteLine("usage: host [--platform Android|IPhonePlayer] [--screen 1280x720] [--prefs FILE]");
+			Console.Error.WriteLine("usage: host [--platform Android|IPhonePlayer|LinuxEditor] [--screen 1280x720] [--prefs FILE]");
 			return 2;
 		}
 	}

@@ -100,6 +100,21 @@ namespace Tests
 				game.Do("hold 230 80 0.5");
 				Assert.True(Car.transform.position.x > x + 1f);
 			}
+			// Off the phone (the editor) the arrow keys drive.
+			using (Game game = new Game(RuntimePlatform.LinuxEditor).Home())
+			{
+				game.ModeSelect().Do("click select_oneway", "frames 2", "click select_twoway", "frames 1", "wait 4.2", "key up 4");
+				Assert.True(Car.currentSpeed > 80f);
+				float x = Car.transform.position.x;
+				Assert.Contains("\u25b2\"", game.Do("key left", "wait 1", "screen"));
+				Assert.True(Car.transform.position.x < x - 0.5f);
+				x = Car.transform.position.x;
+				game.Do("key right", "wait 1");
+				Assert.True(Car.transform.position.x > x + 0.5f);
+				float fast = Car.currentSpeed;
+				game.Do("key down 1");
+				Assert.True(Car.currentSpeed < fast - 20f);
+			}
 		}
 
 		[Fact]

@@ -6,7 +6,7 @@ using System;
 namespace UnityEngine
 {
 	public enum Space { World, Self }
-	public enum RuntimePlatform { Android, IPhonePlayer }
+	public enum RuntimePlatform { Android, IPhonePlayer, LinuxEditor }
 	public enum AnisotropicFiltering { Disable, Enable }
 
 	public struct Vector2
