@@ -91,8 +91,7 @@ namespace Host
 
 			// Each tab shows its group and hides the others.
 			garage.updagradeTabButton = Tab(canvas, "upgrade_tab", garage.upgradeTabClicked, () => wheelTiles.SetActive(false), () => paintTiles.SetActive(false));
-			garage.wheelsTabButton = Tab(canvas, "wheels_tab", () => tiles.SetActive(false), () => paintTiles.SetActive(false), () => wheelTiles.SetActive(true),
-				wheels.updateWheelTiles);
+			garage.wheelsTabButton = Tab(canvas, "wheels_tab", () => tiles.SetActive(false), () => paintTiles.SetActive(false), () => wheelTiles.SetActive(true));
 			garage.paintTabButton = Tab(canvas, "paint_tab", () => tiles.SetActive(false), () => wheelTiles.SetActive(false), () => paintTiles.SetActive(true));
 		}
 
