@@ -55,7 +55,7 @@ namespace Host
 					case "wait": Frames(Seconds(Num(w, 1))); break;
 					case "tap": Tap(Num(w, 1), Num(w, 2)); break;
 					case "click": Click(Arg(w, 1), w.Length > 2 ? Int(w, 2) : 1); break;
-					case "hold": Hold(Num(w, 1), Num(w, 2), Num(w, 3)); break;
+					case "hold": Hold(w); break;
 					case "key": Key(Arg(w, 1), w.Length > 2 ? Num(w, 2) : 0f); break;
 					case "tilt": EngineHost.SetTilt(Num(w, 1)); output.WriteLine("tilt " + Num(w, 1).ToString(CultureInfo.InvariantCulture)); break;
 					case "screen": foreach (string l in shown) output.WriteLine(l); break;
@@ -103,13 +103,16 @@ namespace Host
 			output.WriteLine("ran " + n + " frames, in " + EngineHost.SceneName);
 		}
 
-		// A touch: down in one frame, held still in the frames between, lifted in the last.
-		void Touch(float x, float y, int frames)
+		// Touches: each finger down in the first frame, held still in the frames between, lifted
+		// in its own last frame.
+		void Touch(params (float x, float y, int frames)[] fingers)
 		{
-			for (int i = 0; i < frames; i++)
+			int n = fingers.Max(f => f.frames);
+			for (int i = 0; i < n; i++)
 			{
-				EngineHost.SetTouch(x, y, i == 0 ? TouchPhase.Began : i == frames - 1 ? TouchPhase.Ended : TouchPhase.Stationary);
-				Frame(i == frames - 1);
+				EngineHost.SetTouches(fingers.Where(f => i < f.frames).Select(f => (f.x, f.y,
+					i == 0 ? TouchPhase.Began : i == f.frames - 1 ? TouchPhase.Ended : TouchPhase.Stationary)).ToArray());
+				Frame(i == n - 1);
 			}
 			EngineHost.ClearTouches();
 		}
@@ -117,13 +120,19 @@ namespace Host
 		void Tap(float x, float y)
 		{
 			output.WriteLine("tap " + x + " " + y);
-			Touch(x, y, 2);
+			Touch((x, y, 2));
 		}
 
-		void Hold(float x, float y, float seconds)
+		// hold X Y SECONDS, and X Y SECONDS more for each other finger held at the same time.
+		void Hold(string[] w)
 		{
-			output.WriteLine("hold " + x + " " + y + " for " + seconds + " s");
-			Touch(x, y, Math.Max(2, Seconds(seconds)));
+			var fingers = new List<(float, float, int)>();
+			for (int i = 1; i == 1 || i < w.Length; i += 3)
+			{
+				output.WriteLine("hold " + Num(w, i) + " " + Num(w, i + 1) + " for " + Num(w, i + 2) + " s");
+				fingers.Add((Num(w, i), Num(w, i + 1), Math.Max(2, Seconds(Num(w, i + 2)))));
+			}
+			Touch(fingers.ToArray());
 		}
 
 		void Key(string name, float seconds)
@@ -145,7 +154,7 @@ namespace Host
 			{
 				Rect r = hits[k - 1].Value;
 				output.WriteLine("click " + name + (hits.Length > 1 ? " " + k : ""));
-				Touch(r.x + r.width / 2f, UnityEngine.Screen.height - (r.y + r.height / 2f), 2);
+				Touch((r.x + r.width / 2f, UnityEngine.Screen.height - (r.y + r.height / 2f), 2));
 				return;
 			}
 			Button button = EngineHost.SceneObjects.Where(o => o.name == name && o.activeInHierarchy)

@@ -457,12 +457,12 @@ public class CarControl_MyScript : MonoBehaviour
 				Vector3 ver_local_pos4;
 				((Component)this).transform.position = ver_local_pos4 = ver_local_pos3;
 			}
-			// Bonus mode always adds normal score, even in Challenge and PoliceChase, where
-			// mainScoreBoard_Script is only set up for other modes.
+			// Bonus mode adds bonus cash; normal score is added only in the modes that have a
+			// score board.
 			if (this.bonusMode) {
 				this.calculateBonusCash();
-				this.mainScoreBoard_Script.AddNormalScore(this.currentSpeed, this.highspeedReached);
-			} else if (this.gameMode != "Challenge" && this.gameMode != "PoliceChase" && this.gameMode != "OneOnOne") {
+			}
+			if (this.gameMode != "Challenge" && this.gameMode != "PoliceChase" && this.gameMode != "OneOnOne") {
 				this.mainScoreBoard_Script.AddNormalScore(this.currentSpeed, this.highspeedReached);
 			}
 			this.calculateDistance();
@@ -973,6 +973,7 @@ public class CarControl_MyScript : MonoBehaviour
 			audio.volume = 0.9f;
 			audio.loop = false;
 			audio.Play();
+			Destroy((UnityEngine.Object)audio, 3f);
 		}
 	}
 

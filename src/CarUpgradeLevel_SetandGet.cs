@@ -136,7 +136,7 @@ public class CarUpgradeLevel_SetandGet : MonoBehaviour {
 		    case "Swat"				: return 210;break;
 		    case "Vintage_Car"		: return 210;break;
 		}
-		return 120;
+		return 130;
 	}
 	
 	public virtual float getCarDefaultHandling(string carName) {

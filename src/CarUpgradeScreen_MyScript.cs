@@ -197,10 +197,10 @@ public virtual void setGameQualityLevel ()
 	}
 	else
 	{
-	QualitySettings.anisotropicFiltering = AnisotropicFiltering.Disable;
-	QualitySettings.antiAliasing = 0;
+	QualitySettings.anisotropicFiltering = AnisotropicFiltering.Enable;
+	QualitySettings.antiAliasing = 8;
 	
-	QualitySettings.masterTextureLimit = 3;
+	QualitySettings.masterTextureLimit = 0;
 	
 	Camera.main.GetComponent<BloomOptimized>().enabled = true;
 	}

@@ -50,9 +50,9 @@ public class CreateNewTrafficObject : MonoBehaviour
             trafficCars_GO[i] = (GameObject)Instantiate(trafficCars_Prefabs[i], Vector3.zero, Quaternion.identity);
             trafficCars_GO[i].SetActive(false);
         }
-        // Start index is 0 to 19; each spawn takes the slot just below it, wrapping to the last
-        // slot.
-        carindex = Random.Range(0, 20);
+        // Start index is 0 to 19, within the cars filled; each spawn takes the slot just below it,
+        // wrapping to the last filled slot.
+        carindex = Random.Range(0, 20) % trafficCars_Prefabs.Length;
 
         atmosphereName = PlayerPrefs.GetString("Atmosphere", "Day");
 
@@ -118,10 +118,9 @@ public class CreateNewTrafficObject : MonoBehaviour
     public virtual void createTrafficCar(float track_pos)
     {
         trafficCount++;
-        // Decrement with wraparound cycles through all 25 slots; wrapping onto an unfilled slot
-        // hits a null and throws.
+        // Decrement with wraparound cycles through the slots that hold a car.
         if (carindex <= 0)
-            carindex = trafficCars_GO.Length;
+            carindex = trafficCars_Prefabs.Length;
         carindex--;
         int index = carindex;
         float distance_temp = Random.Range(100, 300);
@@ -219,7 +218,7 @@ public class CreateNewTrafficObject : MonoBehaviour
     {
         trafficCount++;
         if (carindex <= 0)
-            carindex = trafficCars_GO.Length;
+            carindex = trafficCars_Prefabs.Length;
         carindex--;
         int index = carindex;
         // The extra car sits 50 units beyond the main one, so each lane always gets a pair.

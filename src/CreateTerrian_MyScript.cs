@@ -57,8 +57,7 @@ public class CreateTerrian_MyScript : MonoBehaviour
         // Each block is 99 long and is placed at newpos before newpos moves forward.
         newpos = new Vector3(52.97629f, -1.455f, -35.255f);
 
-        // Pools are only filled for Day. In other atmospheres temp_Environment stays null, so
-        // createDefaultTerrian throws.
+        // Pools are only filled for Day; other atmospheres place no blocks.
         if (gameAtmosphere == "Day")
         {
             fencing_Pooled = (GameObject)Instantiate(fencings_env, newpos, Quaternion.Euler(0, 180, 0));
@@ -167,10 +166,12 @@ public class CreateTerrian_MyScript : MonoBehaviour
     public virtual void createDefaultTerrian()
     {
         if (gameAtmosphere == "Day")
+        {
             temp_Environment = getDayEnvironment();
 
-        temp_Environment.transform.position = newpos;
-        temp_Environment.SetActive(true);
+            temp_Environment.transform.position = newpos;
+            temp_Environment.SetActive(true);
+        }
     }
 
     public virtual GameObject getDayEnvironment()

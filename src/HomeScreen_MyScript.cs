@@ -146,9 +146,9 @@ public class HomeScreen_MyScript : MonoBehaviour {
 		}
 		else //High
 		{
-			QualitySettings.anisotropicFiltering=AnisotropicFiltering.Disable;
-			QualitySettings.antiAliasing=0;
-			QualitySettings.masterTextureLimit=3;
+			QualitySettings.anisotropicFiltering=AnisotropicFiltering.Enable;
+			QualitySettings.antiAliasing=8;
+			QualitySettings.masterTextureLimit=0;
 
 			Camera.main.GetComponent<UnityStandardAssets.ImageEffects.BloomOptimized>().enabled=true;
 		}

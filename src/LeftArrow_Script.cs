@@ -83,24 +83,25 @@ public class LeftArrow_Script : MonoBehaviour {
 
 	public virtual void checkTouches() {
 		if(Input.touches.Length>0){
-			// Each touch overwrites turnDirection in turn, so the last touch checked decides the
-			// result.
+			// Each touch overwrites turnDirection in turn until one held on an arrow turns the
+			// car, which ends the check.
 			for(int count=0; count<Input.touchCount; count++){
 				if(GetComponent<GUITexture>().HitTest(Input.GetTouch(count).position)){
 					
 
 					if(Input.GetTouch(count).phase==TouchPhase.Stationary){
-						// The zone is picked from the newest touch, not from the touch that passed
-						// the hit test.
-						Touch lasttouch =Input.touches[Input.touches.Length - 1];
+						// The zone is picked from the touch that passed the hit test.
+						Touch lasttouch =Input.GetTouch(count);
 						
 						// Both zones use strict comparisons, so a touch exactly on x =
 						// left_topright_x misses both and steers straight.
 						if(lasttouch.position.x>left_topleft_x && lasttouch.position.x<left_topright_x && lasttouch.position.y>left_topleft_y && lasttouch.position.y<left_bottomleft_y){
 							checkAndTurnLeft();
+							break;
 						}
 						else if(lasttouch.position.x>right_topleft_x && lasttouch.position.x<right_topright_x && lasttouch.position.y>right_topleft_y && lasttouch.position.y<right_bottomleft_y){
 							checkAndTurnRight();
+							break;
 						}
 						else{
 							setTurnStrainght();

@@ -21,7 +21,7 @@ public class OpponentCar_Brake : UnityEngine.MonoBehaviour
 
     public virtual void OnTriggerEnter(UnityEngine.Collider collider)
     {
-        if ((collider != null) || (collider.gameObject.tag == "Traffic") || (collider.gameObject.tag == "Untagged"))
+        if ((collider != null) && ((collider.gameObject.tag == "Traffic") || (collider.gameObject.tag == "Untagged")))
         {
             oppoCar_Script.brakeCheck_Collison = true;
         }
@@ -29,7 +29,7 @@ public class OpponentCar_Brake : UnityEngine.MonoBehaviour
 
     public virtual void OnTriggerExit(UnityEngine.Collider collider)
     {
-        if ((collider.gameObject.tag == "Traffic") || (collider.gameObject.tag == "Untagged") || (collider.gameObject != null))
+        if ((collider.gameObject.tag == "Traffic") || (collider.gameObject.tag == "Untagged"))
         {
             oppoCar_Script.brakeCheck_Collison = false;
         }

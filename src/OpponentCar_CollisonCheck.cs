@@ -21,7 +21,7 @@ public class OpponentCar_CollisonCheck : UnityEngine.MonoBehaviour
 
     public virtual void OnTriggerEnter(UnityEngine.Collider collider)
     {
-        if ((collider.gameObject != null) || (collider.gameObject.tag == "Traffic") || (collider.gameObject.tag == "Untagged"))
+        if ((collider.gameObject != null) && ((collider.gameObject.tag == "Traffic") || (collider.gameObject.tag == "Untagged")))
         {
             oppoCar_Scrip.brakeApplied = true;
             oppoCar_Scrip.accelerationPressed = false;
@@ -30,7 +30,7 @@ public class OpponentCar_CollisonCheck : UnityEngine.MonoBehaviour
 
     public virtual void OnTriggerExit(UnityEngine.Collider collider)
     {
-        if ((collider.gameObject != null) || (collider.gameObject.tag == "Traffic") || (collider.gameObject.tag == "Untagged"))
+        if ((collider.gameObject != null) && ((collider.gameObject.tag == "Traffic") || (collider.gameObject.tag == "Untagged")))
         {
             // Exit restores acceleration, so overlapping objects clear braking when the first one
             // leaves.

@@ -59,8 +59,7 @@ public class Options_MyScript : MonoBehaviour
         fadeObject_script = (FadingCanvasScript)fadeObject.GetComponent("FadingCanvasScript");
         fadeObject_script.fadeInCanvas();
 
-        // soundEnabled is read once here and gates only the click sound, so toggling sound below
-        // does not change click feedback until the scene is loaded again.
+        // soundEnabled gates the click sound; the sound toggle below keeps it in step.
         soundEnabled = PlayerPrefs.GetInt("GameSound", 1);
         music = PlayerPrefs.GetInt("GameMusic", 1);
         sound = PlayerPrefs.GetInt("GameSound", 1);
@@ -363,7 +362,7 @@ public class Options_MyScript : MonoBehaviour
             if (GUI.Button(new Rect(Screen.width / 2, Screen.height * 0.3f - height / 2, height, height), unchecked_img))
             {
                 playClickSound();
-                sound = 1;
+                sound = soundEnabled = 1;
                 PlayerPrefs.SetInt("GameSound", 1);
             }
         }
@@ -372,7 +371,7 @@ public class Options_MyScript : MonoBehaviour
             if (GUI.Button(new Rect(Screen.width / 2, Screen.height * 0.3f - height / 2, height, height), checked_img))
             {
                 playClickSound();
-                sound = 0;
+                sound = soundEnabled = 0;
                 PlayerPrefs.SetInt("GameSound", 0);
             }
         }

@@ -226,7 +226,7 @@ public class PlayerCar_MyScript : MonoBehaviour
 		string GameQuality = PlayerPrefs.GetString ("GameQuality","Low");
 
 		// "Low" is the default. Any value other than "Low" or "Medium" falls to the last branch,
-		// which keeps low texture settings but turns bloom on.
+		// which keeps the medium settings and turns bloom on.
 		if (GameQuality == "Low") {
 			QualitySettings.anisotropicFiltering = AnisotropicFiltering.Disable;
 			QualitySettings.antiAliasing = 0;
@@ -240,9 +240,9 @@ public class PlayerCar_MyScript : MonoBehaviour
 			QualitySettings.masterTextureLimit = 0;
 			Camera.main.GetComponent<UnityStandardAssets.ImageEffects.BloomOptimized>().enabled = false;
 		} else {
-			QualitySettings.anisotropicFiltering = AnisotropicFiltering.Disable;
-			QualitySettings.antiAliasing = 0;
-			QualitySettings.masterTextureLimit = 3;
+			QualitySettings.anisotropicFiltering = AnisotropicFiltering.Enable;
+			QualitySettings.antiAliasing = 8;
+			QualitySettings.masterTextureLimit = 0;
 			Camera.main.GetComponent<UnityStandardAssets.ImageEffects.BloomOptimized>().enabled = true;
 		}
 	}
@@ -588,7 +588,7 @@ public class PlayerCar_MyScript : MonoBehaviour
 		// Resume only clears the overlay and sets RESUME_BASETIME. Time.timeScale, music and
 		// controls stay off until OnGUI has run the countdown and called startGameFromResume.
 		Destroy (transparent_back_obj);
-		transparent_back.GetComponent<GUITexture>().enabled = false;
+		transparent_back_obj.GetComponent<GUITexture>().enabled = false;
 		RESUME_BASETIME = Time.realtimeSinceStartup;
 		showPauseMenu = false;
 		showOptionsMenu = false;

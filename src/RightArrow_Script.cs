@@ -36,11 +36,12 @@ public class RightArrow_Script : MonoBehaviour {
 		if (Input.touches.Length > 0) {
 			int i = 0;
 			while (i < Input.touchCount) {
-				// Any touch outside the button resets the turn, so with several fingers the result
-				// depends on touch order.
+				// A touch outside the button resets the turn; a touch held on the button turns
+				// right and ends the check, so later touches do not undo it.
 				if  (GetComponent<GUITexture>().HitTest(Input.GetTouch(i).position) )  {
 					if (Input.GetTouch(i).phase == TouchPhase.Stationary) {
 						checkAndTurnRight();
+						break;
 					} 
 					if (Input.GetTouch(i).phase == TouchPhase.Ended) {
 						setTurnStrainght();

@@ -261,10 +261,10 @@ public class SetFontAndSize_FreeCash : MonoBehaviour {
 				// there.
 				Add2000Cash();
 
-				// The texture changes only in this field; the button keeps its look until
-				// updateButtonTextures runs again.
+				// The button takes the disabled texture at once.
 				F_liked = true;
 				F_texture = disable_texture;
+				updateButtonTextures();
 				// The flag is saved so checkAndEnableButton blocks the reward on later visits.
 				PlayerPrefs.SetInt("Facebook_Like", 1);
 			}
@@ -282,6 +282,7 @@ public class SetFontAndSize_FreeCash : MonoBehaviour {
 				
 				T_liked = true;
 				T_texture = disable_texture;
+				updateButtonTextures();
 				PlayerPrefs.SetInt("Twitter_Like", 1);
 			}
 		}
@@ -298,6 +299,7 @@ public class SetFontAndSize_FreeCash : MonoBehaviour {
 				
 				G_liked = true;
 				G_texture = disable_texture;
+				updateButtonTextures();
 				PlayerPrefs.SetInt("GooglePlus_Like", 1);
 			}
 		}
@@ -314,6 +316,7 @@ public class SetFontAndSize_FreeCash : MonoBehaviour {
 				
 				R_liked = true;
 				R_texture = disable_texture;
+				updateButtonTextures();
 				PlayerPrefs.SetInt("Instagram_Like", 1);
 			}
 		}

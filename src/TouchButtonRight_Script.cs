@@ -140,7 +140,8 @@ public class TouchButtonRight_Script : MonoBehaviour {
     
     /// <summary>
     /// The force falls from eight times maxTorque at rest to maxTorque at top speed. With maxTorque
-    /// 50 and speed_factor 0.5 it is 225. Only stationary touches on this button set it.
+    /// 50 and speed_factor 0.5 it is 225. Only stationary touches on this button set it; lifting the
+    /// finger from the button clears it.
     /// </summary>
     public virtual void addAcceleration() {
         for (int i = 0; (i < Input.touchCount); i = (i + 1)) {
@@ -152,6 +153,7 @@ public class TouchButtonRight_Script : MonoBehaviour {
                     CarControl_MyScript.carControl_Instance.moveBodyUp();
                 }
                 if ((Input.GetTouch(i).phase == TouchPhase.Ended)) {
+                    this.addForce = (Vector3.forward * 0f);
                     CarControl_MyScript.carControl_Instance.accelerationPressed = false;
                     CarControl_MyScript.carControl_Instance.moveBodyDown();
                 }

@@ -14,20 +14,21 @@ namespace Tests
 	public sealed class Game : IDisposable
 	{
 		readonly StringWriter output = new StringWriter();
+		readonly StringWriter log = new StringWriter();
 		readonly string prefs = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N"));
 		public readonly Session Session;
 
 		public Game(RuntimePlatform platform = RuntimePlatform.Android, Action<Game> before = null)
 		{
 			if (before != null) before(this);
-			Session = new Session(output, TextWriter.Null, prefs, platform, 1280, 720);
+			Session = new Session(output, log, prefs, platform, 1280, 720);
 		}
 
 		/// <summary>A game started on the prefs another run left.</summary>
 		public Game(Game earlier, RuntimePlatform platform = RuntimePlatform.Android)
 		{
 			prefs = earlier.prefs;
-			Session = new Session(output, TextWriter.Null, prefs, platform, 1280, 720);
+			Session = new Session(output, log, prefs, platform, 1280, 720);
 		}
 
 		/// <summary>Carries out the commands and returns what they printed.</summary>
@@ -39,6 +40,8 @@ namespace Tests
 		}
 
 		public string Screen() { return Do("screen"); }
+		/// <summary>The engine's log so far: Debug.Log and the exceptions in the scripts' messages.</summary>
+		public string Log { get { return log.ToString(); } }
 		public string Scene { get { return EngineHost.SceneName; } }
 		public int Int(string key, int otherwise = -1) { return PlayerPrefs.GetInt(key, otherwise); }
 		public string Str(string key) { return PlayerPrefs.GetString(key, null); }

@@ -37,10 +37,18 @@ namespace Tests
 				}
 				Assert.Contains("button unchecked_img (x 832, y 397,", game.Screen());
 
-				game.Do("click home_empty", "frames 2");
+				// High quality: the medium settings with bloom on, on each screen that sets them.
+				Action high = () => Assert.Equal((AnisotropicFiltering.Enable, 8, 0, true), (QualitySettings.anisotropicFiltering,
+					QualitySettings.antiAliasing, QualitySettings.masterTextureLimit, Camera.main.GetComponent<UnityStandardAssets.ImageEffects.BloomOptimized>().enabled));
+				game.Do(At(640, 397), "click home_empty", "frames 2");
 				Assert.Equal("HomeScreen", game.Scene);
+				high();
 				game.Do("click empty 2", "frames 2", "key escape", "frames 2");
 				Assert.Equal("HomeScreen", game.Scene);
+				game.Garage();
+				high();
+				game.Do("load PlayGame", "frames 2");
+				high();
 			}
 		}
 

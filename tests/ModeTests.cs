@@ -127,6 +127,10 @@ namespace Tests
 				int bonus = Mathf.RoundToInt(Car.bonusCash);
 				Assert.Contains(" + " + bonus + ")\"", board);
 				Assert.True(game.Int("TotalCoins") > 1000 + bonus);
+				// The bonus stays stored after its run; a police chase next has bonus cash but no score board.
+				game.Do("mode PoliceChase", "load PlayGame", "wait 5");
+				Assert.True(Car.bonusCash > 0f);
+				Assert.DoesNotContain("CarControl_MyScript.FixedUpdate", game.Log);
 			}
 		}
 
@@ -177,6 +181,18 @@ namespace Tests
 				game.Do("frames 3");
 				Assert.InRange(body.velocity.z, 12f, 13f);
 
+				// The brake and turn checks mind traffic, not the player's car, coming in or going out.
+				traffic.transform.position = opponent.transform.position + new Vector3(0f, 0f, 40f);
+				Car.transform.position = opponent.transform.position + new Vector3(0f, 0f, 8f);
+				game.Do("frames 2");
+				Assert.False(opponent.brakeCheck_Collison || opponent.turnCheck_Collison);
+				traffic.transform.position = opponent.transform.position + new Vector3(0f, 0f, 16f);
+				game.Do("frames 2");
+				Assert.True(opponent.turnCheck_Collison);
+				Car.transform.position = opponent.transform.position + new Vector3(-8f, 0f, 0f);
+				game.Do("frames 2");
+				Assert.True(opponent.turnCheck_Collison);
+
 				game.Do(Accelerator + "3");
 				HitTraffic(game);
 				Assert.Contains("OneOnOneStatus_titile \"YOU LOSE !!!\"", game.Do("wait 2", "screen"));
@@ -205,6 +221,7 @@ namespace Tests
 			{
 				Assert.Equal("snow_particles(Clone)", Children(Camera.main.gameObject).First(t => t.name.EndsWith("particles(Clone)")).name);
 				Assert.Equal("snowroad_material", Find<DestroyRoadOnCarPass>().GetComponent<Renderer>().materials[0].name);
+				Assert.DoesNotContain("CreateTerrian_MyScript", game.Log);
 			}
 		}
 	}

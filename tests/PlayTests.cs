@@ -81,6 +81,19 @@ namespace Tests
 		[Fact]
 		public void TiltArrowsAndTheBrakeSteerAndSlowTheCar()
 		{
+			// Lifting the accelerator while another finger stays on the screen ends the push: the car
+			// goes no faster than with the accelerator held alone as long.
+			float lifted;
+			using (Game game = Drive())
+			{
+				game.Do(Accelerator + "1");
+				lifted = Car.currentSpeed;
+			}
+			using (Game game = Drive())
+			{
+				game.Do("hold 640 360 3 1177 77 1");
+				Assert.InRange(Car.currentSpeed, 30f, lifted);
+			}
 			using (Game game = Drive())
 			{
 				float x = Car.transform.position.x;
@@ -99,6 +112,10 @@ namespace Tests
 				x = Car.transform.position.x;
 				game.Do("hold 230 80 0.5");
 				Assert.True(Car.transform.position.x > x + 1f);
+				// With the accelerator held too, the arrow steers.
+				x = Car.transform.position.x;
+				game.Do("hold 100 80 0.5 1177 77 0.5");
+				Assert.True(Car.transform.position.x < x - 1f);
 			}
 			// Off the phone (the editor) the arrow keys drive.
 			using (Game game = new Game(RuntimePlatform.LinuxEditor).Home())
@@ -216,7 +233,8 @@ namespace Tests
 				Assert.Equal(1f, Time.timeScale);
 				Assert.True(Car.transform.position.z > z);
 
-				game.Do("click pause_img", "click empty_texture 2", "frames 2");
+				Assert.Contains("texture transparent_back(Clone)", game.Do("click pause_img", "screen"));
+				game.Do("click empty_texture 2", "frames 2");
 				Assert.Equal("PlayGame", game.Scene);
 				Assert.Equal(2, game.Int("TotalGamesPlayed"));
 				game.Do("wait 4.2", "click pause_img", "click empty_texture 4", "frames 2");

@@ -106,9 +106,9 @@ namespace UnityEngine
 
 		// ---- the player's input, read by the frames that follow ------------------------------
 
-		public static void SetTouch(float x, float y, TouchPhase phase)
+		public static void SetTouches(params (float x, float y, TouchPhase phase)[] touches)
 		{
-			Input.SetTouches(new[] { new KeyValuePair<Vector2, TouchPhase>(new Vector2(x, y), phase) });
+			Input.SetTouches(touches.Select(t => new KeyValuePair<Vector2, TouchPhase>(new Vector2(t.x, t.y), t.phase)).ToList());
 		}
 
 		public static void ClearTouches() { Input.SetTouches(new KeyValuePair<Vector2, TouchPhase>[0]); }
