@@ -129,8 +129,9 @@ namespace Host
 			var fingers = new List<(float, float, int)>();
 			for (int i = 1; i == 1 || i < w.Length; i += 3)
 			{
-				output.WriteLine("hold " + Num(w, i) + " " + Num(w, i + 1) + " for " + Num(w, i + 2) + " s");
-				fingers.Add((Num(w, i), Num(w, i + 1), Math.Max(2, Seconds(Num(w, i + 2)))));
+				float x = Num(w, i), y = Num(w, i + 1), seconds = Num(w, i + 2);
+				output.WriteLine("hold " + x + " " + y + " for " + seconds + " s");
+				fingers.Add((x, y, Math.Max(2, Seconds(seconds))));
 			}
 			Touch(fingers.ToArray());
 		}
