@@ -3,8 +3,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine.UI;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 
 [Serializable]
 [AddComponentMenu("Assests/Scripts/CarControl_MyScript")]
@@ -247,7 +245,7 @@ public class CarControl_MyScript : MonoBehaviour
 		this.playerCar_RigidBody.velocity = new Vector3(0f, 0f, 30f);
 		GameObject player_obj = GameObject.FindGameObjectWithTag("Player");
 		if (player_obj == null) {
-			yield return (object)new WaitForSeconds(0.5f);
+			yield return new WaitForSeconds(0.5f);
 			player_obj = GameObject.FindGameObjectWithTag("Player");
 		}
 		this.playercar_Script = (PlayerCar_MyScript)player_obj.GetComponent("PlayerCar_MyScript");
@@ -296,7 +294,7 @@ public class CarControl_MyScript : MonoBehaviour
 
 	public virtual void setNumberPlate()
 	{
-		string number = PlayerPrefs.GetString(RuntimeServices.op_Addition(this.selectedCar, "_number"), "AP 29 BB 1144");
+		string number = PlayerPrefs.GetString(this.selectedCar + "_number", "AP 29 BB 1144");
 		if (this.selectedCar == "Buick_GNX" || this.selectedCar == "Chevrolet_Camaro_ZLR" || this.selectedCar == "Koenigsegg_Agera") {
 			number = this.getNumberAfterSplit(number);
 		}
@@ -313,7 +311,7 @@ public class CarControl_MyScript : MonoBehaviour
 			int length = num.Length - 6;
 			string s1 = num.Substring(0, 6);
 			string s2 = num.Substring(6, length);
-			num = RuntimeServices.op_Addition(RuntimeServices.op_Addition(s1, "\n"), s2);
+			num = s1 + "\n" + s2;
 		}
 		return num;
 	}
@@ -395,14 +393,14 @@ public class CarControl_MyScript : MonoBehaviour
 	{
 		if (this.OppoTraffic == "LeftSide") {
 			if (!(this.playerCar_Transform.position.x >= this.OPPOSITEDIRECTION_MAX)) {
-				this.oppositedirectiontime_GUIText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Language.Get("OPPOSITE_TIME"), "\n"), this.oppositeDistanceTime.ToString("F1")), "▲");
+				this.oppositedirectiontime_GUIText.text = Language.Get("OPPOSITE_TIME") + "\n" + this.oppositeDistanceTime.ToString("F1") + "▲";
 				return;
 			}
 		} else if (this.OppoTraffic == "RightSide" && !(this.playerCar_Transform.position.x <= this.OPPOSITEDIRECTION_MAX)) {
-			this.oppositedirectiontime_GUIText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Language.Get("OPPOSITE_TIME"), "\n"), this.oppositeDistanceTime.ToString("F1")), "▲");
+			this.oppositedirectiontime_GUIText.text = Language.Get("OPPOSITE_TIME") + "\n" + this.oppositeDistanceTime.ToString("F1") + "▲";
 			return;
 		}
-		this.oppositedirectiontime_GUIText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(Language.Get("OPPOSITE_TIME"), "\n"), this.oppositeDistanceTime.ToString("F1"));
+		this.oppositedirectiontime_GUIText.text = Language.Get("OPPOSITE_TIME") + "\n" + this.oppositeDistanceTime.ToString("F1");
 	}
 
 	public virtual void Update()
@@ -735,7 +733,7 @@ public class CarControl_MyScript : MonoBehaviour
 	public virtual void calculateBonusCash()
 	{
 		this.bonusCash += (float)this.doubleCashMutiplier * this.currentSpeed * Time.deltaTime * 0.25f;
-		this.dailyBonusText_GUIText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(Language.Get("SPEED_CASH"), "\n"), (object)Mathf.RoundToInt(this.bonusCash));
+		this.dailyBonusText_GUIText.text = Language.Get("SPEED_CASH") + "\n" + Mathf.RoundToInt(this.bonusCash);
 	}
 
 	/// <summary>
@@ -827,7 +825,7 @@ public class CarControl_MyScript : MonoBehaviour
 		if (this.currentSpeed >= this.topSpeed - 3f) {
 			this.highspeedReached = true;
 			this.highSpeedTime += Time.deltaTime;
-			Debug.Log((object)RuntimeServices.op_Addition("highSpeedTime= ", (object)this.highSpeedTime));
+			Debug.Log("highSpeedTime= " + this.highSpeedTime);
 		} else {
 			this.highspeedReached = false;
 		}
@@ -1032,7 +1030,7 @@ public class CarControl_MyScript : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator hideTrafficCar(GameObject trafficCar)
 	{
-		yield return (object)new WaitForSeconds(1.5f);
+		yield return new WaitForSeconds(1.5f);
 		trafficCar.gameObject.transform.position = Vector3.zero;
 		trafficCar.gameObject.SetActive(false);
 	}
@@ -1063,7 +1061,7 @@ public class CarControl_MyScript : MonoBehaviour
 			this.cam_Script.timeTrialDeath = true;
 			this.fadeObject_script.fadeOutCanvas();
 			// The wait lets the screen fade out before the car is moved, so the jump is hidden.
-			yield return (object)new WaitForSeconds(0.25f);
+			yield return new WaitForSeconds(0.25f);
 			// The car is made non-kinematic again here because a traffic collision sets it
 			// kinematic.
 			this.playerCar_RigidBody.isKinematic = false;
@@ -1121,7 +1119,7 @@ public class CarControl_MyScript : MonoBehaviour
 			this.setOneOnOneEnded(false);
 			this.playercar_Script.createCameraAndShareGameObject();
 		} else {
-			yield return (object)new WaitForSeconds(1.25f);
+			yield return new WaitForSeconds(1.25f);
 			this.playercar_Script.hideScoreBoard();
 			this.playercar_Script.destroyGameMusic();
 			this.destroyGameSound();
@@ -1136,7 +1134,7 @@ public class CarControl_MyScript : MonoBehaviour
 			} else {
 				// The high score key joins mode, drive direction and atmosphere, for example
 				// Endless_2_Day_Highscore, so each combination keeps its own record.
-				this.playercar_Script.showGameOver_GO(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(this.gameMode, "_"), (object)this.driveDirection), "_"), this.atmosphereName), "_Highscore"));
+				this.playercar_Script.showGameOver_GO(this.gameMode + "_" + this.driveDirection + "_" + this.atmosphereName + "_Highscore");
 			}
 		}
 	}
@@ -1152,7 +1150,7 @@ public class CarControl_MyScript : MonoBehaviour
 
 	public virtual IEnumerator showOneOnOneScreen(bool leading)
 	{
-		yield return (object)new WaitForSeconds(1.5f);
+		yield return new WaitForSeconds(1.5f);
 		this.destroyGameSound();
 		int carnum = this.getCarIndex(this.selectedCar) + 1;
 		this.playercar_Script.showOneOnOne_GO(leading, carnum);

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Results screen for a one-on-one race: shows win or loss, pays cash by car class, saves the
@@ -140,18 +139,18 @@ public class OneOnOne_Script : UnityEngine.MonoBehaviour
         {
             // Only a win earns cash.
             amount = doubleCashMutiplier * rate;
-            OneOnOneStatus_titile.GetComponent<UnityEngine.GUIText>().text = RuntimeServices.op_Addition(Language.Get("YOU_WON"), " !!!");
-            OneOnOne_mess.GetComponent<UnityEngine.GUIText>().text = RuntimeServices.op_Addition(RuntimeServices.op_Addition("★★★ ", Language.Get("CASH_WON")), " ★★★");
+            OneOnOneStatus_titile.GetComponent<UnityEngine.GUIText>().text = Language.Get("YOU_WON") + " !!!";
+            OneOnOne_mess.GetComponent<UnityEngine.GUIText>().text = "★★★ " + Language.Get("CASH_WON") + " ★★★";
         }
         else
         {
-            OneOnOneStatus_titile.GetComponent<UnityEngine.GUIText>().text = RuntimeServices.op_Addition(Language.Get("YOU_LOSE"), " !!!");
-            OneOnOne_mess.GetComponent<UnityEngine.GUIText>().text = RuntimeServices.op_Addition(RuntimeServices.op_Addition("☆☆☆ ", Language.Get("TRY_AGAIN")), " ☆☆☆");
+            OneOnOneStatus_titile.GetComponent<UnityEngine.GUIText>().text = Language.Get("YOU_LOSE") + " !!!";
+            OneOnOne_mess.GetComponent<UnityEngine.GUIText>().text = "☆☆☆ " + Language.Get("TRY_AGAIN") + " ☆☆☆";
         }
         OneOnOne_cash_GO.SetActive(true);
-        OneOnOne_cash.GetComponent<UnityEngine.GUIText>().text = RuntimeServices.op_Addition(string.Empty, (object) amount);
+        OneOnOne_cash.GetComponent<UnityEngine.GUIText>().text = amount.ToString();
         totalcoins += amount;
-        gameover_totalgamecoins.GetComponent<UnityEngine.GUIText>().text = RuntimeServices.op_Addition((object) totalcoins, " ");
+        gameover_totalgamecoins.GetComponent<UnityEngine.GUIText>().text = totalcoins + " ";
         // The total is written back at once, so leaving the screen keeps the payout.
         UnityEngine.PlayerPrefs.SetInt("TotalCoins", totalcoins);
     }

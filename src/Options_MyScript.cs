@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class Options_MyScript : MonoBehaviour
@@ -194,7 +193,7 @@ public class Options_MyScript : MonoBehaviour
         // Concatenating with an empty string turns the current language into a string so it
         // compares as text against the stored default; a match ticks the default box, anything
         // else ticks English.
-        if (RuntimeServices.op_Addition(string.Empty, Language.CurrentLanguage()) == PlayerPrefs.GetString("DefaultLanguage", "NILL"))
+        if (Language.CurrentLanguage().ToString() == PlayerPrefs.GetString("DefaultLanguage", "NILL"))
         {
             default_lang_left = checked_img;
             english_lang_right = unchecked_img;
