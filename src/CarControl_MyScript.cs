@@ -200,8 +200,8 @@ public class CarControl_MyScript : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator Start()
 	{
-		this.playerCar_RigidBody = ((Component)this).gameObject.GetComponent<Rigidbody>();
-		this.playerCar_Transform = ((Component)this).gameObject.GetComponent<Transform>();
+		this.playerCar_RigidBody = gameObject.GetComponent<Rigidbody>();
+		this.playerCar_Transform = gameObject.GetComponent<Transform>();
 		this.carBody_Transform = this.carbody.gameObject.GetComponent<Transform>();
 		if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer) {
 			this.mobileDevice = true;
@@ -214,7 +214,7 @@ public class CarControl_MyScript : MonoBehaviour
 		this.fadeObject_script.fadeInCanvas();
 		this.controlMode = PlayerPrefs.GetString("ControlType", "TILT");
 		this.accelrationType = PlayerPrefs.GetString("AccelerationType", "Manual");
-		this.anim = (Animator)((Component)this).gameObject.GetComponent(typeof(Animator));
+		this.anim = (Animator)gameObject.GetComponent(typeof(Animator));
 		this.carZAnimation = this.STRAIGHT_ANIM;
 		this.carXAnimation = this.IDLE_ANIM;
 		this.setDoubleCashMultiplier();
@@ -239,8 +239,8 @@ public class CarControl_MyScript : MonoBehaviour
 		}
 		// Challenge and OneOnOne remove the overtake colliders, so no overtakes are counted there.
 		if (this.gameMode == "Challenge" || this.gameMode == "OneOnOne") {
-			Destroy((UnityEngine.Object)this.leftOvertakeCollider);
-			Destroy((UnityEngine.Object)this.rightOvertakeCollider);
+			Destroy(this.leftOvertakeCollider);
+			Destroy(this.rightOvertakeCollider);
 		}
 		this.playerCar_RigidBody.velocity = new Vector3(0f, 0f, 30f);
 		GameObject player_obj = GameObject.FindGameObjectWithTag("Player");
@@ -327,18 +327,12 @@ public class CarControl_MyScript : MonoBehaviour
 			GameObject headLights_comp = (GameObject)Instantiate(this.headlights, new Vector3(this.playerCar_Transform.position.x, this.playerCar_Transform.position.y, this.playerCar_Transform.position.z), Quaternion.identity);
 			headLights_comp.transform.parent = this.carBody_Transform;
 			headLights_comp.transform.localScale = Vector3.one;
-			float vert_local = ((Component)this).gameObject.transform.localScale.y;
 			Vector3 vert_local_pos = headLights_comp.transform.position;
-			float actual_vert_local;
-			vert_local_pos.y = actual_vert_local = vert_local;
-			Vector3 vert_local_pos2;
-			headLights_comp.transform.position = vert_local_pos2 = vert_local_pos;
-			float actual_vert_local2 = headLights_comp.transform.position.z - ((Component)this).gameObject.transform.localScale.z;
+			vert_local_pos.y = gameObject.transform.localScale.y;
+			headLights_comp.transform.position = vert_local_pos;
 			Vector3 vert_local_pos3 = headLights_comp.transform.position;
-			float actual_vert_local2b;
-			vert_local_pos3.z = actual_vert_local2b = actual_vert_local2;
-			Vector3 vert_local_pos4;
-			headLights_comp.transform.position = vert_local_pos4 = vert_local_pos3;
+			vert_local_pos3.z = headLights_comp.transform.position.z - gameObject.transform.localScale.z;
+			headLights_comp.transform.position = vert_local_pos3;
 			this.car_shadow.SetActive(false);
 		}
 	}
@@ -440,20 +434,14 @@ public class CarControl_MyScript : MonoBehaviour
 			// Hard clamps keep the car on the road: below 46.44 it is snapped to leftBoundAxis,
 			// above 59.5 to rightBoundAxis. The thresholds sit just outside the axis values, so a
 			// car already snapped is not moved again.
-			if (!(((Component)this).transform.position.x >= 46.44f)) {
-				float ver_local = this.leftBoundAxis;
-				Vector3 ver_local_pos = ((Component)this).transform.position;
-				float actual_ver_local;
-				ver_local_pos.x = actual_ver_local = ver_local;
-				Vector3 ver_local_pos2;
-				((Component)this).transform.position = ver_local_pos2 = ver_local_pos;
-			} else if (!(((Component)this).transform.position.x <= 59.5f)) {
-				float ver_local2 = this.rightBoundAxis;
-				Vector3 ver_local_pos3 = ((Component)this).transform.position;
-				float actual_ver_local2;
-				ver_local_pos3.x = actual_ver_local2 = ver_local2;
-				Vector3 ver_local_pos4;
-				((Component)this).transform.position = ver_local_pos4 = ver_local_pos3;
+			if (!(transform.position.x >= 46.44f)) {
+				Vector3 ver_local_pos = transform.position;
+				ver_local_pos.x = this.leftBoundAxis;
+				transform.position = ver_local_pos;
+			} else if (!(transform.position.x <= 59.5f)) {
+				Vector3 ver_local_pos3 = transform.position;
+				ver_local_pos3.x = this.rightBoundAxis;
+				transform.position = ver_local_pos3;
 			}
 			// Bonus mode adds bonus cash; normal score is added only in the modes that have a
 			// score board.
@@ -519,11 +507,11 @@ public class CarControl_MyScript : MonoBehaviour
 	/// </summary>
 	public virtual void checkAndUpdateInputAxis()
 	{
-		if (!(((Component)this).transform.position.x < this.rightBoundAxis) && Input.acceleration.x > 0f) {
+		if (!(transform.position.x < this.rightBoundAxis) && Input.acceleration.x > 0f) {
 			this.inputAxis = 0f;
 			return;
 		}
-		if (!(((Component)this).transform.position.x > this.leftBoundAxis) && Input.acceleration.x < 0f) {
+		if (!(transform.position.x > this.leftBoundAxis) && Input.acceleration.x < 0f) {
 			this.inputAxis = 0f;
 			return;
 		}
@@ -584,7 +572,7 @@ public class CarControl_MyScript : MonoBehaviour
 		} else {
 			this.gameSound = 0;
 			if (this.engineSound != null) {
-				Destroy((UnityEngine.Object)this.engineSound);
+				Destroy(this.engineSound);
 			}
 		}
 	}
@@ -668,24 +656,18 @@ public class CarControl_MyScript : MonoBehaviour
 	public virtual void hideScoreText()
 	{
 		if (this.score_text_obj != null) {
-			float hide = 0f;
 			Vector3 hide_pos = this.score_text_obj.transform.position;
-			float actual_hide;
-			hide_pos.x = actual_hide = hide;
-			Vector3 hide_pos2;
-			this.score_text_obj.transform.position = hide_pos2 = hide_pos;
+			hide_pos.x = 0f;
+			this.score_text_obj.transform.position = hide_pos;
 		}
 	}
 
 	public virtual void showScoreText()
 	{
 		if (this.score_text_obj != null) {
-			float show = 47.75f;
 			Vector3 show_pos = this.score_text_obj.transform.position;
-			float actual_show;
-			show_pos.x = actual_show = show;
-			Vector3 show_pos2;
-			this.score_text_obj.transform.position = show_pos2 = show_pos;
+			show_pos.x = 47.75f;
+			this.score_text_obj.transform.position = show_pos;
 		}
 	}
 
@@ -779,13 +761,10 @@ public class CarControl_MyScript : MonoBehaviour
 			if (this.inputAxis < 0f) {
 				this.inputAxis = 0f;
 			}
-			float vert_local = this.leftBoundAxis;
 			Vector3 left_boundry_pos_rb = this.playerCar_Transform.position;
-			float actual_vert_val;
-			left_boundry_pos_rb.x = actual_vert_val = vert_local;
-			Vector3 left_boundry_pos_rb2;
-			this.playerCar_Transform.position = left_boundry_pos_rb2 = left_boundry_pos_rb;
-			((Component)this.playerCar_RigidBody).transform.eulerAngles = Vector3.zero;
+			left_boundry_pos_rb.x = this.leftBoundAxis;
+			this.playerCar_Transform.position = left_boundry_pos_rb;
+			this.playerCar_RigidBody.transform.eulerAngles = Vector3.zero;
 			this.carBody_Transform.eulerAngles = Vector3.zero;
 			this.steeringangle = 0f;
 			this.boundaryCollided = true;
@@ -794,13 +773,10 @@ public class CarControl_MyScript : MonoBehaviour
 			if (this.inputAxis > 0f) {
 				this.inputAxis = 0f;
 			}
-			float vert_local_right = this.rightBoundAxis;
 			Vector3 right_boundry_pos_rb = this.playerCar_Transform.position;
-			float actual_vert_right_rb;
-			right_boundry_pos_rb.x = actual_vert_right_rb = vert_local_right;
-			Vector3 right_boundry_pos_rb2;
-			this.playerCar_Transform.position = right_boundry_pos_rb2 = right_boundry_pos_rb;
-			((Component)this.playerCar_RigidBody).transform.eulerAngles = Vector3.zero;
+			right_boundry_pos_rb.x = this.rightBoundAxis;
+			this.playerCar_Transform.position = right_boundry_pos_rb;
+			this.playerCar_RigidBody.transform.eulerAngles = Vector3.zero;
 			this.carBody_Transform.eulerAngles = Vector3.zero;
 			this.steeringangle = 0f;
 			this.boundaryCollided = true;
@@ -811,12 +787,9 @@ public class CarControl_MyScript : MonoBehaviour
 			// fade.
 			if (!this.timeTrailDeath) {
 				this.playerCar_Transform.Translate(new Vector3(this.trans_temp, 0f, 0f));
-				Vector3 car_euler = new Vector3(0f, this.steeringangle, 0f);
-				Quaternion car_quat = ((Component)this.playerCar_RigidBody).transform.rotation;
-				Vector3 actual_car_euler;
-				car_quat.eulerAngles = actual_car_euler = car_euler;
-				Quaternion car_quat2;
-				((Component)this.playerCar_RigidBody).transform.rotation = car_quat2 = car_quat;
+				Quaternion car_quat = this.playerCar_RigidBody.transform.rotation;
+				car_quat.eulerAngles = new Vector3(0f, this.steeringangle, 0f);
+				this.playerCar_RigidBody.transform.rotation = car_quat;
 			}
 			this.boundaryCollided = false;
 		}
@@ -886,56 +859,41 @@ public class CarControl_MyScript : MonoBehaviour
 			this.brakeApplied = false;
 		}
 		if (this.playerCar_Transform.position.x < this.leftBoundAxis && !(Input.GetAxis("Horizontal") > 0f)) {
-			Vector3 quat_angle = Vector3.zero;
-			Quaternion quat_val = ((Component)this.playerCar_RigidBody).transform.rotation;
-			Vector3 actual_quat_angle;
-			quat_val.eulerAngles = actual_quat_angle = quat_angle;
-			Quaternion quat_val2;
-			((Component)this.playerCar_RigidBody).transform.rotation = quat_val2 = quat_val;
+			Quaternion quat_val = this.playerCar_RigidBody.transform.rotation;
+			quat_val.eulerAngles = Vector3.zero;
+			this.playerCar_RigidBody.transform.rotation = quat_val;
 			this.carBody_Transform.eulerAngles = Vector3.zero;
 			this.steeringangle = 0f;
 			this.boundaryCollided = true;
 			this.carZAnimation = this.IDLE_ANIM;
 		} else if (this.playerCar_Transform.position.x > this.rightBoundAxis && !(Input.GetAxis("Horizontal") < 0f)) {
-			Vector3 quat_angle2 = Vector3.zero;
-			Quaternion quat_val3 = ((Component)this.playerCar_RigidBody).transform.rotation;
-			Vector3 actual_quat_angle2;
-			quat_val3.eulerAngles = actual_quat_angle2 = quat_angle2;
-			Quaternion quat_val4;
-			((Component)this.playerCar_RigidBody).transform.rotation = quat_val4 = quat_val3;
+			Quaternion quat_val3 = this.playerCar_RigidBody.transform.rotation;
+			quat_val3.eulerAngles = Vector3.zero;
+			this.playerCar_RigidBody.transform.rotation = quat_val3;
 			this.carBody_Transform.eulerAngles = Vector3.zero;
 			this.steeringangle = 0f;
 			this.boundaryCollided = true;
 			this.carZAnimation = this.IDLE_ANIM;
 		} else if (Input.GetKey("left") == key_holded) {
 			this.playerCar_Transform.Translate(new Vector3(this.trans_temp, 0f, 0f));
-			Vector3 car_euler2 = new Vector3(0f, this.steeringangle, 0f);
-			Quaternion car_quat3 = ((Component)this.playerCar_RigidBody).transform.rotation;
-			Vector3 actual_car_euler2;
-			car_quat3.eulerAngles = actual_car_euler2 = car_euler2;
-			Quaternion car_quat4;
-			((Component)this.playerCar_RigidBody).transform.rotation = car_quat4 = car_quat3;
+			Quaternion car_quat3 = this.playerCar_RigidBody.transform.rotation;
+			car_quat3.eulerAngles = new Vector3(0f, this.steeringangle, 0f);
+			this.playerCar_RigidBody.transform.rotation = car_quat3;
 			this.carZAnimation = this.TURNLEFT_ANIM;
 			this.boundaryCollided = false;
 		} else if (Input.GetKey("right") == key_holded) {
 			this.carZAnimation = this.TURNRIGHT_ANIM;
 			this.playerCar_Transform.Translate(new Vector3(this.trans_temp, 0f, 0f));
-			Vector3 car_euler3 = new Vector3(0f, this.steeringangle, 0f);
-			Quaternion car_quat5 = ((Component)this.playerCar_RigidBody).transform.rotation;
-			Vector3 actual_car_euler3;
-			car_quat5.eulerAngles = actual_car_euler3 = car_euler3;
-			Quaternion car_quat6;
-			((Component)this.playerCar_RigidBody).transform.rotation = car_quat6 = car_quat5;
+			Quaternion car_quat5 = this.playerCar_RigidBody.transform.rotation;
+			car_quat5.eulerAngles = new Vector3(0f, this.steeringangle, 0f);
+			this.playerCar_RigidBody.transform.rotation = car_quat5;
 			this.boundaryCollided = false;
 		} else {
 			this.carZAnimation = this.STRAIGHT_ANIM;
 			this.playerCar_Transform.Translate(new Vector3(this.trans_temp, 0f, 0f));
-			Vector3 car_euler4 = new Vector3(0f, this.steeringangle, 0f);
-			Quaternion car_quat7 = ((Component)this.playerCar_RigidBody).transform.rotation;
-			Vector3 actual_car_euler4;
-			car_quat7.eulerAngles = actual_car_euler4 = car_euler4;
-			Quaternion car_quat8;
-			((Component)this.playerCar_RigidBody).transform.rotation = car_quat8 = car_quat7;
+			Quaternion car_quat7 = this.playerCar_RigidBody.transform.rotation;
+			car_quat7.eulerAngles = new Vector3(0f, this.steeringangle, 0f);
+			this.playerCar_RigidBody.transform.rotation = car_quat7;
 			this.boundaryCollided = false;
 		}
 	}
@@ -966,24 +924,24 @@ public class CarControl_MyScript : MonoBehaviour
 	public virtual void playExplosionSound()
 	{
 		if (PlayerPrefs.GetInt("GameSound", 1) == 1) {
-			AudioSource audio = (AudioSource)((Component)this).gameObject.AddComponent(typeof(AudioSource));
+			AudioSource audio = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
 			audio.clip = this.explosionsound;
 			audio.volume = 0.9f;
 			audio.loop = false;
 			audio.Play();
-			Destroy((UnityEngine.Object)audio, 3f);
+			Destroy(audio, 3f);
 		}
 	}
 
 	public virtual void playExplosionAnimation(Vector3 pos)
 	{
 		GameObject explosion = (GameObject)Instantiate(this.explosionanim, pos, Quaternion.identity);
-		Destroy((UnityEngine.Object)explosion, 3f);
+		Destroy(explosion, 3f);
 	}
 
 	public virtual void destroyGameSound()
 	{
-		Destroy((UnityEngine.Object)this.engineSound);
+		Destroy(this.engineSound);
 		this.gamePaused = true;
 	}
 
@@ -1040,7 +998,7 @@ public class CarControl_MyScript : MonoBehaviour
 		this.death = false;
 		this.playercar_Script.playerdeath = false;
 		this.cam_Script.playerDeath = false;
-		((Component)this).GetComponent<Rigidbody>().isKinematic = false;
+		GetComponent<Rigidbody>().isKinematic = false;
 		this.resetOverTakeCombo();
 		this.cam_Script.stopCamera = false;
 		this.playercar_Script.showControls();
@@ -1168,7 +1126,7 @@ public class CarControl_MyScript : MonoBehaviour
 	{
 		// The static instance is cleared so other scripts do not keep a destroyed controller.
 		carControl_Instance = null;
-		UnityEngine.Object.Destroy(((Component)this).GetComponent("CarControl_MyScript"));
+		UnityEngine.Object.Destroy(GetComponent("CarControl_MyScript"));
 	}
 
 	public virtual void Main()
