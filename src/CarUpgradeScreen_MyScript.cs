@@ -296,13 +296,11 @@ string dateandtime = PlayerPrefs.GetString("GameInstalledDate","NILL");
 
 if(dateandtime=="NILL")
 {
-DateTime myTime = DateTime.Now;
-string strmyTime = myTime.ToString();
-dateandtime = strmyTime;
+dateandtime = DateTime.Now.ToString();
 PlayerPrefs.SetString("GameInstalledDate",dateandtime);
 }
 
-DateTime dt = new DateTime();
+DateTime dt;
 
 DateTime dt_ongame = DateTime.Now;
 
@@ -353,14 +351,14 @@ public virtual string getTextByLength (string text, int maxlength)
 
 public virtual void setSellCarPosition ()
 {
-int buyCarWidth = Screen.width/6;
-float buyCarHeight = Screen.height/12;
+int sellCarWidth = Screen.width/6;
+float sellCarHeight = Screen.height/12;
 
 
 
 sellCar_Text.GetComponent<GUIText>().fontSize = (int)(Screen.width*0.012f);
 sellCar_Text.GetComponent<GUIText>().text = getTextByLength(Language.Get("SELL_CAR"),12);
-sellCar_Back.GetComponent<GUITexture>().pixelInset = new Rect(0,0,0.6f*buyCarWidth,0.6f*buyCarHeight);
+sellCar_Back.GetComponent<GUITexture>().pixelInset = new Rect(0,0,0.6f*sellCarWidth,0.6f*sellCarHeight);
 
 }
 
@@ -849,8 +847,8 @@ sellprice_obj.SetActive(true);
 
 // Screen.width/Screen.height is integer division, truncated before conversion to float: 1920x1080
 // gives 1, so posSetY = 0.24*1 - 0.011111 = 0.228889.
-float width = Screen.width/Screen.height;
-float posSetY = 0.24f*width - 0.011111f;
+float aspectRatio = Screen.width/Screen.height;
+float posSetY = 0.24f*aspectRatio - 0.011111f;
 
 Vector3 vp = sellprice_obj.transform.position;
 vp.y = posSetY;

@@ -234,7 +234,7 @@ public class GameOver_ScoreBoard : MonoBehaviour
             gameover_totalgamecoins.GetComponent<GUIText>().text = totalcoins+" ";
             updateTotalScore();
             {
-                var totalcashtext = string.Empty;
+                string totalcashtext;
                 if(bonuscash > 0)
                 {
                     var cash_tot = (int) (totalcashingame + bonuscash);
@@ -288,9 +288,8 @@ public class GameOver_ScoreBoard : MonoBehaviour
 
     public virtual void setTotalScore()
     {
-        MainScoreBoard_MyScript Mainscoreboardscript = null;
         var scoreboardObject = GameObject.FindGameObjectWithTag("ScoreBoard");
-            Mainscoreboardscript = (MainScoreBoard_MyScript) scoreboardObject.GetComponent("MainScoreBoard_MyScript");
+            var Mainscoreboardscript = (MainScoreBoard_MyScript) scoreboardObject.GetComponent("MainScoreBoard_MyScript");
         // The running score is a float and is rounded to the nearest whole point.
         totalscore = (int) Mathf.Round(Mainscoreboardscript.score);
         updateTotalScore();
@@ -305,11 +304,10 @@ public class GameOver_ScoreBoard : MonoBehaviour
     
     public virtual void setDistance() 
     {
-        CarControl_MyScript CarControlscript = null;
         // Per-unit rate by weather. Rain gives 100 + 50 = 150, and 300 with double cash.
         var distance_var = 100 + 100 * gameModeCashMutiplier;
             var carObject = GameObject.FindGameObjectWithTag("Car");
-            CarControlscript = (CarControl_MyScript) carObject.GetComponent("CarControl_MyScript");
+            var CarControlscript = (CarControl_MyScript) carObject.GetComponent("CarControl_MyScript");
         distance = CarControlscript.distance.ToString("F2");
         
         // The cast truncates, so a fractional rate loses its decimals before it is applied.
@@ -322,15 +320,13 @@ public class GameOver_ScoreBoard : MonoBehaviour
     
     public virtual void setOvertakes() 
     {
-        AddOvertakeScore_Left AddOvertakeScore_Leftscript = null;
-        AddOvertakeScore_Right AddOvertakeScore_Rightscript = null;
         // Snow gives 10 + 7.5 = 17.5, truncated below to 17, or to 35 with double cash.
         var overtakescore_var = 10 + 10 * gameModeCashMutiplier;
         
             var overtaketriggerLeftObject = GameObject.FindGameObjectWithTag("OvertakeDetectLeft");
             var overtaketriggerRightObject = GameObject.FindGameObjectWithTag("OvertakeDetectRight");
-            AddOvertakeScore_Leftscript = (AddOvertakeScore_Left) overtaketriggerLeftObject.GetComponent("AddOvertakeScore_Left");
-            AddOvertakeScore_Rightscript = (AddOvertakeScore_Right) overtaketriggerRightObject.GetComponent("AddOvertakeScore_Right");
+            var AddOvertakeScore_Leftscript = (AddOvertakeScore_Left) overtaketriggerLeftObject.GetComponent("AddOvertakeScore_Left");
+            var AddOvertakeScore_Rightscript = (AddOvertakeScore_Right) overtaketriggerRightObject.GetComponent("AddOvertakeScore_Right");
             
             var overtakesCount_Left = AddOvertakeScore_Leftscript.overtakesCount;
             var overtakesCount_Right = AddOvertakeScore_Rightscript.overtakesCount;
@@ -347,12 +343,11 @@ public class GameOver_ScoreBoard : MonoBehaviour
     
     public virtual void setOppositeDirectionTime() 
     {
-        CarControl_MyScript CarControlscript = null;
         // Uses the same weather rate as overtakes. Night gives 20, or 40 doubled.
         var oppositedirectiontime_var = 10 + 10 * gameModeCashMutiplier;
     
             var carObject = GameObject.FindGameObjectWithTag("Car");
-            CarControlscript = (CarControl_MyScript) carObject.GetComponent("CarControl_MyScript");
+            var CarControlscript = (CarControl_MyScript) carObject.GetComponent("CarControl_MyScript");
         var oppositeScoreMutiplied = (int) (oppositedirectiontime_var * doubleCashMutiplier);
         oppositeDistanceTime = CarControlscript.oppositeDistanceTime.ToString("F2");
         oppositeDistanceTime_coinscount = Mathf.RoundToInt(CarControlscript.oppositeDistanceTime * oppositeScoreMutiplied);
@@ -362,12 +357,11 @@ public class GameOver_ScoreBoard : MonoBehaviour
     
     public virtual void setHighSpeedTime() 
     {
-        CarControl_MyScript CarControlscript = null;
     
         // Uses the same weather rate as overtakes.
         var highspeedtime_var = 10 + 10 * gameModeCashMutiplier;
             var carObject = GameObject.FindGameObjectWithTag("Car");
-            CarControlscript = (CarControl_MyScript) carObject.GetComponent("CarControl_MyScript");
+            var CarControlscript = (CarControl_MyScript) carObject.GetComponent("CarControl_MyScript");
         var topSpeedScoreMutiplied = (int) (highspeedtime_var * doubleCashMutiplier);
         highspeedTime = CarControlscript.highSpeedTime.ToString("F2");
         highspeedTime_coinscount = Mathf.RoundToInt(CarControlscript.highSpeedTime * topSpeedScoreMutiplied);
@@ -377,9 +371,8 @@ public class GameOver_ScoreBoard : MonoBehaviour
     
     public virtual void setBonusCash() 
     {    
-            CarControl_MyScript CarControlscript = null;
             var carObject = GameObject.FindGameObjectWithTag("Car");
-            CarControlscript = (CarControl_MyScript) carObject.GetComponent("CarControl_MyScript");
+            var CarControlscript = (CarControl_MyScript) carObject.GetComponent("CarControl_MyScript");
         // The bonus is rounded to a whole number. Zero means there was no bonus, and that choice
         // drives the button layout.
         bonuscash = Mathf.RoundToInt(CarControlscript.bonusCash);
@@ -463,9 +456,9 @@ public class GameOver_ScoreBoard : MonoBehaviour
                     {
                         // The buy-cash rect is 6% of the screen height higher and 20% of the width
                         // further right than the retry slot.
-                        var ypos = (yPos - Screen.height*0.06f);
+                        var buycash_button_ypos = (yPos - Screen.height*0.06f);
                         var buycash_button_xpos = (Screen.width / 2 + button_width/4) + Screen.width*0.2f;
-                        if(GUI.Button(new Rect(buycash_button_xpos,ypos, button_width, 0.8f * button_height), empty_texture))
+                        if(GUI.Button(new Rect(buycash_button_xpos,buycash_button_ypos, button_width, 0.8f * button_height), empty_texture))
                         {
                             buyCashClicked();
                         }

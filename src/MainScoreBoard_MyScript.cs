@@ -63,10 +63,10 @@ public class MainScoreBoard_MyScript : MonoBehaviour
 
 	public virtual void findPlayerCarScript()
 	{
-		GameObject gameObject = GameObject.FindGameObjectWithTag("Car");
-		if (gameObject != null)
+		GameObject car = GameObject.FindGameObjectWithTag("Car");
+		if (car != null)
 		{
-			carControlScript = (CarControl_MyScript)gameObject.GetComponent("CarControl_MyScript");
+			carControlScript = (CarControl_MyScript)car.GetComponent("CarControl_MyScript");
 		}
 	}
 
@@ -110,14 +110,14 @@ public class MainScoreBoard_MyScript : MonoBehaviour
 	public virtual void updateBest100kTime()
 	{
 		fivelack_entered = true;
-		int num = (int)(Time.timeSinceLevelLoad * 1000f);
+		int elapsedMs = (int)(Time.timeSinceLevelLoad * 1000f);
 		// Stored in milliseconds, doubled. The large default means the first finish is always
 		// saved as the best.
-		if (PlayerPrefs.GetInt("Fastest_100k_Time", 360000000) > num * 2)
+		if (PlayerPrefs.GetInt("Fastest_100k_Time", 360000000) > elapsedMs * 2)
 		{
-			PlayerPrefs.SetInt("Fastest_100k_Time", num * 2);
+			PlayerPrefs.SetInt("Fastest_100k_Time", elapsedMs * 2);
 		}
-		PlayerPrefs.SetInt("Fastest_100k_Time_CurrentGame", num * 2);
+		PlayerPrefs.SetInt("Fastest_100k_Time_CurrentGame", elapsedMs * 2);
 	}
 
 	public virtual void AddDoubleScore()

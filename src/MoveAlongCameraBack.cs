@@ -8,9 +8,8 @@ public class MoveAlongCameraBack : MonoBehaviour {
 	public virtual void LateUpdate () {
 		// Keeps the object 215 units behind the camera on Z; LateUpdate runs after the camera has
 		// moved.
-		float newZposition = camera_GO.transform.position.z - 215;
 		Vector3 newposition = gameObject.transform.position;
-		newposition.z=newZposition;
+		newposition.z = camera_GO.transform.position.z - 215;
 		gameObject.transform.position = newposition;
 	}
 }

@@ -53,10 +53,10 @@ public class OneOnOne_Script : UnityEngine.MonoBehaviour
     }
 
     /// <summary>
-    /// status is true for a win; carmultiplier picks the cash tier. The multiplier must be set
+    /// status is true for a win; carnum picks the cash tier. The multiplier must be set
     /// before coins are added, since the payout and the double-cash button both read it.
     /// </summary>
-    public virtual void GetAndShowResult(bool status, int carmultiplier)
+    public virtual void GetAndShowResult(bool status, int carnum)
     {
         setDoubleCashMultiplier();
         UnityEngine.Object.Instantiate(transparent_back, new UnityEngine.Vector3(0, 0, -10), UnityEngine.Quaternion.identity);
@@ -66,7 +66,7 @@ public class OneOnOne_Script : UnityEngine.MonoBehaviour
         // Reloads the saved total each time so the new payout is added to the stored value, not to
         // an old field value.
         totalcoins = UnityEngine.PlayerPrefs.GetInt("TotalCoins", 0);
-        addCoinsToTotalCoins(status, carmultiplier);
+        addCoinsToTotalCoins(status, carnum);
         setQuitAndRestartPosition();
     }
 
@@ -119,15 +119,15 @@ public class OneOnOne_Script : UnityEngine.MonoBehaviour
     /// Pays 1000 below 5, 2000 for 5 to 9, and 3000 for 10 or more, times the multiplier. A class 7
     /// win with doubling pays 4000. A loss pays 0 but still saves the total.
     /// </summary>
-    public virtual void addCoinsToTotalCoins(bool status, int carmultiplier)
+    public virtual void addCoinsToTotalCoins(bool status, int carnum)
     {
         int amount = 0;
         int rate;
-        if (carmultiplier < 5)
+        if (carnum < 5)
         {
             rate = 1000;
         }
-        else if (carmultiplier < 10)
+        else if (carnum < 10)
         {
             rate = 2000;
         }
@@ -169,8 +169,8 @@ public class OneOnOne_Script : UnityEngine.MonoBehaviour
     {
         if (UnityEngine.PlayerPrefs.GetInt("GameMusic", 1) == 1)
         {
-            UnityEngine.GameObject[] sounds = ((UnityEngine.GameObject[]) (UnityEngine.GameObject.FindGameObjectsWithTag("MenuMusic")));
-            if (((UnityEngine.GameObject[])sounds).Length < 1)
+            UnityEngine.GameObject[] sounds = UnityEngine.GameObject.FindGameObjectsWithTag("MenuMusic");
+            if (sounds.Length < 1)
             {
                 UnityEngine.Object.Instantiate(menu_music, new UnityEngine.Vector3(0, 0, 0), UnityEngine.Quaternion.identity);
             }

@@ -15,7 +15,7 @@ public class OpponentCar_CollisonCheck : UnityEngine.MonoBehaviour
     public virtual void Start()
     {
         // Needs exactly one object tagged "OpponentCar" present at Start.
-        UnityEngine.GameObject oppoCar = ((UnityEngine.GameObject)(UnityEngine.GameObject.FindGameObjectWithTag("OpponentCar")));
+        UnityEngine.GameObject oppoCar = UnityEngine.GameObject.FindGameObjectWithTag("OpponentCar");
         oppoCar_Scrip = ((OpponentCar_MyScript)(oppoCar.GetComponent("OpponentCar_MyScript")));
     }
 

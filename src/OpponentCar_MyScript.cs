@@ -69,8 +69,8 @@ public class OpponentCar_MyScript : UnityEngine.MonoBehaviour
     {
         targetAxis = track1_x;
         // Rigidbody and transform are cached here and used every frame afterwards.
-        opponentCar_Rigidbody = ((UnityEngine.Rigidbody)(((UnityEngine.Component)this).gameObject.GetComponent<UnityEngine.Rigidbody>()));
-        opponentCar_Transform = ((UnityEngine.Transform)(((UnityEngine.Component)this).gameObject.transform));
+        opponentCar_Rigidbody = gameObject.GetComponent<UnityEngine.Rigidbody>();
+        opponentCar_Transform = gameObject.transform;
         temp_xposition = opponentCar_Transform.position.x;
         UnityEngine.Vector3 startPosition = opponentCar_Transform.position;
         // The car is held at height -1.4 here and again every control step.
@@ -88,14 +88,14 @@ public class OpponentCar_MyScript : UnityEngine.MonoBehaviour
         leftColliderScript = ((LeftTrafficCheck)(leftCollider.GetComponent("LeftTrafficCheck")));
         // driveDirection is set to 1 just above, so force equals the rounded 3 * maxActualTorque.
         maxTorque = 3 * maxActualTorque;
-        force = ((System.Single)(System.Math.Round(((System.Double)(maxTorque / driveDirection)))));
+        force = (float)System.Math.Round(maxTorque / driveDirection);
     }
 
     public virtual void findPlayerCarScript()
     {
         // Runs in Awake so the player car is found before any Start or Update uses it. Update
         // needs it, so a car tagged "Car" must exist.
-        car = ((UnityEngine.GameObject)(UnityEngine.GameObject.FindGameObjectWithTag("Car")));
+        car = UnityEngine.GameObject.FindGameObjectWithTag("Car");
         if (car != null)
         {
             carControlScript = ((CarControl_MyScript)(car.GetComponent("CarControl_MyScript")));
@@ -287,7 +287,7 @@ public class OpponentCar_MyScript : UnityEngine.MonoBehaviour
 
     public virtual void destroyGameObject()
     {
-        UnityEngine.Object.Destroy(((UnityEngine.Component)this).gameObject);
+        UnityEngine.Object.Destroy(gameObject);
     }
 
     /// <summary>

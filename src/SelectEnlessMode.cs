@@ -59,8 +59,7 @@ public class SelectEnlessMode : MonoBehaviour
     {
         if (soundEnabled == 1)
         {
-            AudioSource audio = GetComponent<AudioSource>();
-            audio.Play();
+            GetComponent<AudioSource>().Play();
         }
     }
 

@@ -11,21 +11,17 @@ public class SelectModeTitle_back : MonoBehaviour
     public virtual void Start()
     {
         // Each edit is read, changed and written back, as pixelInset returns a copy of the Rect.
-        float pos = -Screen.width / 2;
         Rect inset = GetComponent<GUITexture>().pixelInset;
-        inset.x = pos;
+        inset.x = -Screen.width / 2;
         GetComponent<GUITexture>().pixelInset = inset;
-        pos = -Screen.height * 0.14f;
         inset = GetComponent<GUITexture>().pixelInset;
-        inset.y = pos;
+        inset.y = -Screen.height * 0.14f;
         GetComponent<GUITexture>().pixelInset = inset;
-        float size = Screen.width;
         inset = GetComponent<GUITexture>().pixelInset;
-        inset.width = size;
+        inset.width = Screen.width;
         GetComponent<GUITexture>().pixelInset = inset;
-        size = Screen.height * 0.12f;
         inset = GetComponent<GUITexture>().pixelInset;
-        inset.height = size;
+        inset.height = Screen.height * 0.12f;
         GetComponent<GUITexture>().pixelInset = inset;
     }
 }

@@ -246,9 +246,9 @@ public class SetFontAndSize_FreeCash : MonoBehaviour {
 
 		float icon_size = Screen.width/8;
 		float offset = icon_size/2;
-		int field_startX = 0;
+		int field_startY = 0;
 
-		if (GUI.Button (new Rect(offset, field_startX + 2.5f*offset, icon_size, icon_size), empty_texture)) 
+		if (GUI.Button (new Rect(offset, field_startY + 2.5f*offset, icon_size, icon_size), empty_texture)) 
 		{
 			// Once the flag is set, later presses do nothing, not even the click sound.
 			if(!F_liked)
@@ -270,7 +270,7 @@ public class SetFontAndSize_FreeCash : MonoBehaviour {
 			}
 		}
 
-		if (GUI.Button (new Rect(3*offset + icon_size, field_startX + 2.5f*offset, icon_size, icon_size), empty_texture)) 
+		if (GUI.Button (new Rect(3*offset + icon_size, field_startY + 2.5f*offset, icon_size, icon_size), empty_texture)) 
 		{
 			if(!T_liked)
 			{
@@ -287,7 +287,7 @@ public class SetFontAndSize_FreeCash : MonoBehaviour {
 			}
 		}
 
-		if (GUI.Button (new Rect(5*offset + 2*icon_size, field_startX + 2.5f*offset, icon_size, icon_size), empty_texture)) 
+		if (GUI.Button (new Rect(5*offset + 2*icon_size, field_startY + 2.5f*offset, icon_size, icon_size), empty_texture)) 
 		{
 			if(!G_liked)
 			{
@@ -304,7 +304,7 @@ public class SetFontAndSize_FreeCash : MonoBehaviour {
 			}
 		}
 
-		if (GUI.Button (new Rect(7*offset + 3*icon_size, field_startX + 2.5f*offset, icon_size, icon_size), empty_texture)) 
+		if (GUI.Button (new Rect(7*offset + 3*icon_size, field_startY + 2.5f*offset, icon_size, icon_size), empty_texture)) 
 		{
 			if(!R_liked)
 			{

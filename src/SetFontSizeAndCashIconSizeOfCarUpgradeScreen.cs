@@ -46,14 +46,14 @@ public class SetFontSizeAndCashIconSizeOfCarUpgradeScreen : MonoBehaviour {
 		
 		// Integer division: on a 1280 wide screen the bar is 320 wide and 320/14 is about 22.86
 		// high.
-		float backsize				                                                              = Screen.width / 4             ;
-		float backsize1				                                                              = backsize / 14                ;
+		float barWidth				                                                              = Screen.width / 4             ;
+		float barHeight				                                                              = barWidth / 14                ;
 		// One Rect value is shared by all four stat bars so they stay the same size.
-		Rect temp			                                                                      = new Rect(0,0,backsize,   backsize1) ;
-		accleration_prop_back.GetComponent<GUITexture>().pixelInset= temp ;
-		speed_prop_back.GetComponent<GUITexture>().pixelInset      = temp ;
-		handling_prop_back.GetComponent<GUITexture>().pixelInset   = temp ;
-		brake_prop_back.GetComponent<GUITexture>().pixelInset      = temp ;
+		Rect barInset			                                                                  = new Rect(0,0,barWidth,   barHeight) ;
+		accleration_prop_back.GetComponent<GUITexture>().pixelInset= barInset ;
+		speed_prop_back.GetComponent<GUITexture>().pixelInset      = barInset ;
+		handling_prop_back.GetComponent<GUITexture>().pixelInset   = barInset ;
+		brake_prop_back.GetComponent<GUITexture>().pixelInset      = barInset ;
 	}
 	public virtual    void Main (){}
 }

@@ -21,24 +21,22 @@ public class ShowTheifMissedText : MonoBehaviour {
 	/// </summary>
 	public virtual     string getStringInFormat (){
 		string textsent                                                                         = Language.Get("CRIMINAL_LOST")         ;
-		string firstLatter                                                                      = textsent[0] +""                       ;
-		firstLatter                                                                             = firstLatter.ToUpper() + ""            ;
-		firstLatter                                                                             = firstLatter + textsent.Substring(1, textsent.Length - 1);
-		return firstLatter;
+		string formatted                                                                      = textsent[0] +""                       ;
+		formatted                                                                             = formatted.ToUpper() + ""            ;
+		formatted                                                                             = formatted + textsent.Substring(1, textsent.Length - 1);
+		return formatted;
 	}
 	public virtual      void Update (){
 		// Slides in to x 0.5 during the first 2 seconds, then moves right off screen.
 		if(transform.position.x < 0.5f && showTime > Time.realtimeSinceStartup)
 		{
-			float posvalue                                                                                     = transform.position.x + 0.05f;
 			Vector3 position                                                                                   = transform.position          ;
-			position.x = posvalue                                                                              ;
+			position.x += 0.05f                                                                                ;
 			transform.position = position                                                                      ;
 		}else if(showTime < Time.realtimeSinceStartup){
-			float posvalue1                                                                                    = transform.position.x + 0.05f;
-			Vector3 position1                                                                                  = transform.position          ;
-			position1.x = posvalue1                                                                            ;
-			transform.position = position1                                                                     ;
+			Vector3 position                                                                                   = transform.position          ;
+			position.x += 0.05f                                                                                ;
+			transform.position = position                                                                      ;
 		}
 	}
 	public virtual    void Main (){}

@@ -35,21 +35,21 @@ public class TouchButtonLeft_Script : MonoBehaviour {
         this.car = GameObject.FindGameObjectWithTag("Car");
         this.car_RigidBody = this.car.gameObject.GetComponent<Rigidbody>();
         this.brakeFactor = CarControl_MyScript.carControl_Instance.brakeFactor;
-        this.minBrake = ((float)((this.brakeFactor / 25)));
-        this.maxBrake = ((float)((this.brakeFactor / 3)));
+        this.minBrake = this.brakeFactor / 25;
+        this.maxBrake = this.brakeFactor / 3;
         // The button is one seventh of the screen height and is placed relative to the screen
         // centre; at height 700 it is 100 pixels square and sits 25 pixels above the bottom edge.
-        float width = ((float)((Screen.height / 7f)));
+        float width = Screen.height / 7f;
         Rect pixelInset = default(Rect);
         // In TILT mode the brake sits at the bottom left. In BUTTONS mode it moves to the right,
         // beside the accelerator, and the arrow object is shown. Any other value leaves the inset
         // at zero size.
         if ((PlayerPrefs.GetString("ControlType", "TILT") == "TILT")) {
-            pixelInset = new Rect(((float)(((-Screen.width / 2) + (width / 2)))), ((float)(((-Screen.height / 2) + (width / 4)))), width, width);
+            pixelInset = new Rect((-Screen.width / 2) + (width / 2), (-Screen.height / 2) + (width / 4), width, width);
         }
         else {
             if ((PlayerPrefs.GetString("ControlType", "TILT") == "BUTTONS")) {
-                pixelInset = new Rect(((float)(((Screen.width / 2) - (3 * width)))), ((float)(((-Screen.height / 2) + (width / 4)))), width, width);
+                pixelInset = new Rect((Screen.width / 2) - (3 * width), (-Screen.height / 2) + (width / 4), width, width);
                 this.arrows_GO.gameObject.SetActive(true);
             }
         }

@@ -37,10 +37,10 @@ public class TouchButtonRight_Script : MonoBehaviour {
         this.car = GameObject.FindGameObjectWithTag("Car");
         this.car_RigidBody = this.car.gameObject.GetComponent<Rigidbody>();
         this.brakefactor = CarControl_MyScript.carControl_Instance.brakeFactor;
-        float width = ((float)((Screen.height / 7f)));
+        float width = Screen.height / 7f;
         // Placed 1.5 button widths left of the right edge, in the bottom corner. The accelerator
         // never moves, while the brake moves beside it in BUTTONS mode.
-        Rect pixelInset = new Rect(((float)(((Screen.width / 2) - ((3 * width) / 2)))), ((float)(((-Screen.height / 2) + (width / 4)))), width, width);
+        Rect pixelInset = new Rect((Screen.width / 2) - ((3 * width) / 2), (-Screen.height / 2) + (width / 4), width, width);
         this.GetComponent<GUITexture>().pixelInset = pixelInset;
         this.topSpeed = CarControl_MyScript.carControl_Instance.topSpeed;
         this.bottomSpeed = CarControl_MyScript.carControl_Instance.bottomSpeed;

@@ -134,7 +134,7 @@ public class TrafficScript : MonoBehaviour {
         this.setRightIndicatorOFF();
         // Forward force is maxTorque split by the drive-direction setting and rounded. With the
         // default of 2 this gives 1000. A setting of 0 would divide by zero.
-        this.force = ((float)(System.Math.Round(((double)((this.maxTorque / this.driveDirection))))));
+        this.force = (float)System.Math.Round(this.maxTorque / this.driveDirection);
     }
     
     /// <summary>
