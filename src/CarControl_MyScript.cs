@@ -65,7 +65,7 @@ public class CarControl_MyScript : MonoBehaviour
 	private float leftBoundAxis;
 	private float rightBoundAxis;
 	private float trans_z;
-	private float trans_temp;
+	private float sideStep;
 	public int policeCar_Killed;
 	public bool bonusMode;
 	public GameObject headlights;
@@ -218,7 +218,7 @@ public class CarControl_MyScript : MonoBehaviour
 		this.carZAnimation = this.STRAIGHT_ANIM;
 		this.carXAnimation = this.IDLE_ANIM;
 		this.setDoubleCashMultiplier();
-		this.driveDirection = PlayerPrefs.GetInt("DriveDirections", 2);
+		this.driveDirection = PlayerPrefs.GetInt("DriveDirections", twoway_traffic);
 		this.carBody_startingPosition = this.carBody_Transform.localPosition.y;
 		this.playerCar_Transform.rotation = Quaternion.Euler(0f, 0f, 0f);
 		this.startingPosition = new Vector3(52.98f, -1.4f, -5.357143f);
@@ -231,7 +231,7 @@ public class CarControl_MyScript : MonoBehaviour
 			this.dailyBonusText_GUIText = dailyBonusCash_text.GetComponent<GUIText>();
 			this.bonusMode = true;
 		}
-		if (this.driveDirection == 2) {
+		if (this.driveDirection == twoway_traffic) {
 			this.oppositedirectiontime_text_obj = (GameObject)Instantiate(this.oppositedirectiontime_GO, new Vector3(48.75072f, -3.04f, 8.13431f), Quaternion.identity);
 			this.oppositedirectiontime_text = GameObject.FindGameObjectWithTag("OppositeDirectionTime");
 			this.oppositedirectiontime_GUIText = oppositedirectiontime_text.GetComponent<GUIText>();
@@ -327,12 +327,12 @@ public class CarControl_MyScript : MonoBehaviour
 			GameObject headLights_comp = (GameObject)Instantiate(this.headlights, new Vector3(this.playerCar_Transform.position.x, this.playerCar_Transform.position.y, this.playerCar_Transform.position.z), Quaternion.identity);
 			headLights_comp.transform.parent = this.carBody_Transform;
 			headLights_comp.transform.localScale = Vector3.one;
-			Vector3 vert_local_pos = headLights_comp.transform.position;
-			vert_local_pos.y = gameObject.transform.localScale.y;
-			headLights_comp.transform.position = vert_local_pos;
-			Vector3 vert_local_pos3 = headLights_comp.transform.position;
-			vert_local_pos3.z = headLights_comp.transform.position.z - gameObject.transform.localScale.z;
-			headLights_comp.transform.position = vert_local_pos3;
+			Vector3 headLights_pos = headLights_comp.transform.position;
+			headLights_pos.y = gameObject.transform.localScale.y;
+			headLights_comp.transform.position = headLights_pos;
+			headLights_pos = headLights_comp.transform.position;
+			headLights_pos.z = headLights_comp.transform.position.z - gameObject.transform.localScale.z;
+			headLights_comp.transform.position = headLights_pos;
 			this.car_shadow.SetActive(false);
 		}
 	}
@@ -353,12 +353,12 @@ public class CarControl_MyScript : MonoBehaviour
 		if (i == 0) {
 			this.gearMinValue = 0f;
 		} else {
-			this.gearMinValue = (float)this.gearRatio[i - 1];
+			this.gearMinValue = this.gearRatio[i - 1];
 		}
 		// If currentSpeed reaches or passes the last gear limit, i equals the array length and
 		// this read goes out of range; the extra 15 on the last gear keeps the limit above
 		// topSpeed.
-		this.gearMaxValue = (float)this.gearRatio[i];
+		this.gearMaxValue = this.gearRatio[i];
 		// Only an upshift starts the half-second gear shift window read by moveBodyUp; a downshift
 		// leaves it alone.
 		if (this.previousGear < i) {
@@ -425,9 +425,9 @@ public class CarControl_MyScript : MonoBehaviour
 			this.stopCar();
 			StartCoroutine(this.showGameOverScreen());
 		} else if (!this.playercar_Script.gamePaused) {
-			if (this.driveDirection == 2) {
+			if (this.driveDirection == twoway_traffic) {
 				this.checkOppositeDirection();
-				if (this.gameMode != "Challenge" && this.gameMode != "PoliceChase" && this.gameMode != "OneOnOne" && this.driveDirection == 2 && this.currentSpeed > 30f) {
+				if (this.gameMode != "Challenge" && this.gameMode != "PoliceChase" && this.gameMode != "OneOnOne" && this.driveDirection == twoway_traffic && this.currentSpeed > 30f) {
 					this.updateOppositeDirectionText();
 				}
 			}
@@ -435,13 +435,13 @@ public class CarControl_MyScript : MonoBehaviour
 			// above 59.5 to rightBoundAxis. The thresholds sit just outside the axis values, so a
 			// car already snapped is not moved again.
 			if (!(transform.position.x >= 46.44f)) {
-				Vector3 ver_local_pos = transform.position;
-				ver_local_pos.x = this.leftBoundAxis;
-				transform.position = ver_local_pos;
+				Vector3 clamped_pos = transform.position;
+				clamped_pos.x = this.leftBoundAxis;
+				transform.position = clamped_pos;
 			} else if (!(transform.position.x <= 59.5f)) {
-				Vector3 ver_local_pos3 = transform.position;
-				ver_local_pos3.x = this.rightBoundAxis;
-				transform.position = ver_local_pos3;
+				Vector3 clamped_pos = transform.position;
+				clamped_pos.x = this.rightBoundAxis;
+				transform.position = clamped_pos;
 			}
 			// Bonus mode adds bonus cash; normal score is added only in the modes that have a
 			// score board.
@@ -617,8 +617,8 @@ public class CarControl_MyScript : MonoBehaviour
 		} else {
 			this.rotation_x = 0f;
 		}
-		this.carBody_Transform.rotation = Quaternion.Lerp(this.carBody_Transform.rotation, Quaternion.Euler(this.rotation_x, this.steeringangle, this.rotation_z), Time.deltaTime * (float)this.rotation_speed);
-		this.carBody_Transform.localPosition = Vector3.Lerp(this.carBody_Transform.localPosition, this.toPos, Time.deltaTime * (float)this.rotation_speed);
+		this.carBody_Transform.rotation = Quaternion.Lerp(this.carBody_Transform.rotation, Quaternion.Euler(this.rotation_x, this.steeringangle, this.rotation_z), Time.deltaTime * this.rotation_speed);
+		this.carBody_Transform.localPosition = Vector3.Lerp(this.carBody_Transform.localPosition, this.toPos, Time.deltaTime * this.rotation_speed);
 	}
 
 	public virtual void hideBonusText()
@@ -673,9 +673,8 @@ public class CarControl_MyScript : MonoBehaviour
 
 	public virtual void setCarPropertiesFromPreference()
 	{
-		CarUpgradeLevel_SetandGet CarSetandGet = null;
-		GameObject upgrade_check = GameObject.FindGameObjectWithTag("SetterAndGetter");
-		CarSetandGet = (CarUpgradeLevel_SetandGet)upgrade_check.GetComponent("CarUpgradeLevel_SetandGet");
+		GameObject setterAndGetter_GO = GameObject.FindGameObjectWithTag("SetterAndGetter");
+		CarUpgradeLevel_SetandGet CarSetandGet = (CarUpgradeLevel_SetandGet)setterAndGetter_GO.GetComponent("CarUpgradeLevel_SetandGet");
 		this.maxTorque = CarSetandGet.getAcceleration(this.selectedCar) / 3f;
 		this.topSpeed = CarSetandGet.getSpeed(this.selectedCar);
 		this.handlingFactor = CarSetandGet.getHandling(this.selectedCar) * 1.4f;
@@ -685,11 +684,11 @@ public class CarControl_MyScript : MonoBehaviour
 		// Gears split top speed into five equal bands; the last band gets 15 extra so gear index
 		// stays in range near top speed. Example: topSpeed 200 gives 40, 80, 120, 160, 215.
 		float speed_spacing = this.topSpeed / 5f;
-		for (int i = 0; i < ((System.Array)this.gearRatio).Length; i++) {
+		for (int i = 0; i < this.gearRatio.Length; i++) {
 			if (i == 4) {
-				this.gearRatio[i] = (int)((float)(i + 1) * speed_spacing + 15f);
+				this.gearRatio[i] = (int)((i + 1) * speed_spacing + 15f);
 			} else {
-				this.gearRatio[i] = (int)((float)(i + 1) * speed_spacing);
+				this.gearRatio[i] = (int)((i + 1) * speed_spacing);
 			}
 		}
 		this.topHandling = (int)(CarSetandGet.getTopHandling(this.selectedCar) * 2f);
@@ -714,7 +713,7 @@ public class CarControl_MyScript : MonoBehaviour
 	/// </summary>
 	public virtual void calculateBonusCash()
 	{
-		this.bonusCash += (float)this.doubleCashMutiplier * this.currentSpeed * Time.deltaTime * 0.25f;
+		this.bonusCash += this.doubleCashMutiplier * this.currentSpeed * Time.deltaTime * 0.25f;
 		this.dailyBonusText_GUIText.text = Language.Get("SPEED_CASH") + "\n" + Mathf.RoundToInt(this.bonusCash);
 	}
 
@@ -736,10 +735,10 @@ public class CarControl_MyScript : MonoBehaviour
 		this.steeringangle = this.maxSteeringAngle * this.inputAxis * Time.deltaTime;
 		// Handling lerps from topHandling at no steering to three times handlingFactor at full
 		// lock, so sideways speed depends on how hard the player steers.
-		this.handMultiplier = Mathf.Lerp((float)this.topHandling, 3f * this.handlingFactor, steeringFactor);
+		this.handMultiplier = Mathf.Lerp(this.topHandling, 3f * this.handlingFactor, steeringFactor);
 		// Sideways move for this frame, applied by Translate in the control methods; sign follows
 		// inputAxis, so left is negative.
-		this.trans_temp = Time.deltaTime * this.inputAxis * this.handMultiplier;
+		this.sideStep = Time.deltaTime * this.inputAxis * this.handMultiplier;
 	}
 
 	public virtual void carControls()
@@ -761,9 +760,9 @@ public class CarControl_MyScript : MonoBehaviour
 			if (this.inputAxis < 0f) {
 				this.inputAxis = 0f;
 			}
-			Vector3 left_boundry_pos_rb = this.playerCar_Transform.position;
-			left_boundry_pos_rb.x = this.leftBoundAxis;
-			this.playerCar_Transform.position = left_boundry_pos_rb;
+			Vector3 left_pos = this.playerCar_Transform.position;
+			left_pos.x = this.leftBoundAxis;
+			this.playerCar_Transform.position = left_pos;
 			this.playerCar_RigidBody.transform.eulerAngles = Vector3.zero;
 			this.carBody_Transform.eulerAngles = Vector3.zero;
 			this.steeringangle = 0f;
@@ -773,9 +772,9 @@ public class CarControl_MyScript : MonoBehaviour
 			if (this.inputAxis > 0f) {
 				this.inputAxis = 0f;
 			}
-			Vector3 right_boundry_pos_rb = this.playerCar_Transform.position;
-			right_boundry_pos_rb.x = this.rightBoundAxis;
-			this.playerCar_Transform.position = right_boundry_pos_rb;
+			Vector3 right_pos = this.playerCar_Transform.position;
+			right_pos.x = this.rightBoundAxis;
+			this.playerCar_Transform.position = right_pos;
 			this.playerCar_RigidBody.transform.eulerAngles = Vector3.zero;
 			this.carBody_Transform.eulerAngles = Vector3.zero;
 			this.steeringangle = 0f;
@@ -786,7 +785,7 @@ public class CarControl_MyScript : MonoBehaviour
 			// While a reset is in progress the car is not steered, so it does not drift during the
 			// fade.
 			if (!this.timeTrailDeath) {
-				this.playerCar_Transform.Translate(new Vector3(this.trans_temp, 0f, 0f));
+				this.playerCar_Transform.Translate(new Vector3(this.sideStep, 0f, 0f));
 				Quaternion car_quat = this.playerCar_RigidBody.transform.rotation;
 				car_quat.eulerAngles = new Vector3(0f, this.steeringangle, 0f);
 				this.playerCar_RigidBody.transform.rotation = car_quat;
@@ -822,22 +821,21 @@ public class CarControl_MyScript : MonoBehaviour
 	/// </summary>
 	public virtual void testingControls()
 	{
-		bool key_holded = true;
 		if (this.currentSpeed < this.bottomSpeed) {
 			this.playerCar_RigidBody.AddForce(Vector3.forward * this.maxTorque * 10f);
 			this.accelerationPressed = false;
 			this.playerCar_RigidBody.drag = 0.01f;
-		} else if (this.currentSpeed >= this.topSpeed && Input.GetKey("up") == key_holded) {
+		} else if (this.currentSpeed >= this.topSpeed && Input.GetKey("up")) {
 			this.currentSpeed = this.topSpeed;
 			this.playerCar_RigidBody.drag = 0.01f;
 			this.accelerationPressed = true;
-		} else if (this.currentSpeed < this.topSpeed && Input.GetKey("up") == key_holded) {
+		} else if (this.currentSpeed < this.topSpeed && Input.GetKey("up")) {
 			float force_to_apply = Mathf.Lerp(this.maxTorque * 4f, this.maxTorque, this.speed_factor);
 			this.playerCar_RigidBody.AddForce(Vector3.forward * force_to_apply);
 			this.accelerationPressed = true;
 			this.moveBodyUp();
 			this.playerCar_RigidBody.drag = 0.01f;
-		} else if (Input.GetKey("down") == key_holded && !(this.currentSpeed <= this.bottomSpeed)) {
+		} else if (Input.GetKey("down") && !(this.currentSpeed <= this.bottomSpeed)) {
 			this.moveBodyDown();
 			this.brakeApplied = true;
 			this.accelerationPressed = false;
@@ -853,7 +851,7 @@ public class CarControl_MyScript : MonoBehaviour
 				this.playerCar_RigidBody.AddForce(Vector3.back * this.maxTorque / 5f);
 			}
 		}
-		if (Input.GetKey("down") == key_holded) {
+		if (Input.GetKey("down")) {
 			this.brakeApplied = true;
 		} else {
 			this.brakeApplied = false;
@@ -874,23 +872,23 @@ public class CarControl_MyScript : MonoBehaviour
 			this.steeringangle = 0f;
 			this.boundaryCollided = true;
 			this.carZAnimation = this.IDLE_ANIM;
-		} else if (Input.GetKey("left") == key_holded) {
-			this.playerCar_Transform.Translate(new Vector3(this.trans_temp, 0f, 0f));
+		} else if (Input.GetKey("left")) {
+			this.playerCar_Transform.Translate(new Vector3(this.sideStep, 0f, 0f));
 			Quaternion car_quat3 = this.playerCar_RigidBody.transform.rotation;
 			car_quat3.eulerAngles = new Vector3(0f, this.steeringangle, 0f);
 			this.playerCar_RigidBody.transform.rotation = car_quat3;
 			this.carZAnimation = this.TURNLEFT_ANIM;
 			this.boundaryCollided = false;
-		} else if (Input.GetKey("right") == key_holded) {
+		} else if (Input.GetKey("right")) {
 			this.carZAnimation = this.TURNRIGHT_ANIM;
-			this.playerCar_Transform.Translate(new Vector3(this.trans_temp, 0f, 0f));
+			this.playerCar_Transform.Translate(new Vector3(this.sideStep, 0f, 0f));
 			Quaternion car_quat5 = this.playerCar_RigidBody.transform.rotation;
 			car_quat5.eulerAngles = new Vector3(0f, this.steeringangle, 0f);
 			this.playerCar_RigidBody.transform.rotation = car_quat5;
 			this.boundaryCollided = false;
 		} else {
 			this.carZAnimation = this.STRAIGHT_ANIM;
-			this.playerCar_Transform.Translate(new Vector3(this.trans_temp, 0f, 0f));
+			this.playerCar_Transform.Translate(new Vector3(this.sideStep, 0f, 0f));
 			Quaternion car_quat7 = this.playerCar_RigidBody.transform.rotation;
 			car_quat7.eulerAngles = new Vector3(0f, this.steeringangle, 0f);
 			this.playerCar_RigidBody.transform.rotation = car_quat7;
@@ -1039,8 +1037,7 @@ public class CarControl_MyScript : MonoBehaviour
 	/// </summary>
 	public virtual void setNewTimeTrialPosition()
 	{
-		Vector3 new_pos = default(Vector3);
-		new_pos = this.startingPosition;
+		Vector3 new_pos = this.startingPosition;
 		new_pos.z = this.camera_Obj.gameObject.transform.position.z + 40f;
 		if (this.playerCar_Transform.position.x > this.leftBoundAxis && this.playerCar_Transform.position.x < this.rightBoundAxis) {
 			new_pos.x = this.playerCar_Transform.position.x;

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Tests
 {
-	/// <summary>Time trial, challenge, daily bonus, police chase, one on one and the settings (jobs 15-20).</summary>
+	/// <summary>Time trial, challenge, daily bonus, police chase, one on one and the settings.</summary>
 	public class ModeTests
 	{
 		const string Accelerator = "hold 1177 77 ";

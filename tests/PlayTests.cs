@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Tests
 {
-	/// <summary>Driving, scoring, pause and the end of a run in PlayGame (jobs 11-14).</summary>
+	/// <summary>Driving, scoring, pause and the end of a run in PlayGame.</summary>
 	public class PlayTests
 	{
 		const string Accelerator = "hold 1177 77 ";
