@@ -26,12 +26,11 @@ public class AutoAcceleraton_Script : MonoBehaviour {
 		minBrake = brakeFactor/30; // min brake
 		maxBrake = brakeFactor/3; // max brake
 
-		float temp = Screen.height/10; // to get Screen height
 		// The Rect covers the full screen width and half its height, and this region is where
 		// touches count as braking.
-		Rect topRect = new Rect(-Screen.width/2, -Screen.height/2, Screen.width, Screen.height/2);
+		Rect brakeArea = new Rect(-Screen.width/2, -Screen.height/2, Screen.width, Screen.height/2);
 		maxTorque = (int)CarControl_MyScript.carControl_Instance.maxTorque; // setting main torque
-		GetComponent<GUITexture>().pixelInset = topRect; // setting Texture for Screen
+		GetComponent<GUITexture>().pixelInset = brakeArea; // setting Texture for Screen
 	}
 
 	public void FixedUpdate ()
@@ -67,10 +66,8 @@ public class AutoAcceleraton_Script : MonoBehaviour {
 				CarControl_MyScript.carControl_Instance.brakeApplied = true; // apply brake
 				// As speed_factor goes from 0 to 1, drag eases from brakeFactor down to half of
 				// it.
-				float tempBreak = Mathf.Lerp(brakeFactor, brakeFactor/2, CarControl_MyScript.carControl_Instance.speed_factor);
-				car_RigidBody.drag = tempBreak;
-				Vector3 brake = Vector3.forward * 0;			// main brake force
-				car_RigidBody.AddForce(brake);
+				car_RigidBody.drag = Mathf.Lerp(brakeFactor, brakeFactor/2, CarControl_MyScript.carControl_Instance.speed_factor);
+				car_RigidBody.AddForce(Vector3.forward * 0);			// main brake force
 			}
 			else
 			{
@@ -117,8 +114,7 @@ public class AutoAcceleraton_Script : MonoBehaviour {
 
 			// Force falls from eight times maxTorque down to maxTorque as speed_factor rises
 			// toward 1.
-			float tempTorque = Mathf.Lerp(maxTorque*8, maxTorque, CarControl_MyScript.carControl_Instance.speed_factor);
-			car_RigidBody.AddForce(Vector3.forward * tempTorque); // apply acceleration
+			car_RigidBody.AddForce(Vector3.forward * Mathf.Lerp(maxTorque*8, maxTorque, CarControl_MyScript.carControl_Instance.speed_factor)); // apply acceleration
 			
 			CarControl_MyScript.carControl_Instance.moveBodyUp();
 			

@@ -122,7 +122,6 @@ public class CreateNewTrafficObject : MonoBehaviour
         if (carindex <= 0)
             carindex = trafficCars_Prefabs.Length;
         carindex--;
-        int index = carindex;
         float distance_temp = Random.Range(100, 300);
         Vector3 newpos = CarControl_MyScript.carControl_Instance.playerCar_Transform.position;
         newpos.y = track_y;
@@ -130,26 +129,25 @@ public class CreateNewTrafficObject : MonoBehaviour
 
 
         newpos.x = track_pos;
-        GameObject temp = null;
-        temp = trafficCars_GO[index];
+        GameObject trafficCar = trafficCars_GO[carindex];
 
-        temp.gameObject.SetActive(true);
-        temp.transform.position = newpos;
-        temp.gameObject.GetComponent<Rigidbody>().rotation = Quaternion.identity;
-        TrafficScript tempScript = (TrafficScript)(temp.GetComponent("TrafficScript"));
-        tempScript.currentTrack_Axis = track_pos;
+        trafficCar.gameObject.SetActive(true);
+        trafficCar.transform.position = newpos;
+        trafficCar.gameObject.GetComponent<Rigidbody>().rotation = Quaternion.identity;
+        TrafficScript trafficScript = (TrafficScript)(trafficCar.GetComponent("TrafficScript"));
+        trafficScript.currentTrack_Axis = track_pos;
         // Traffic speed is 30% of the player's, at least 30, with a 15-unit spread. At speed 200:
         // 60 to 75, rounded to one decimal.
-        float temp11 = CarControl_MyScript.carControl_Instance.currentSpeed * (0.3f);
-        if (!(temp11 >= 30))
-            temp11 = 30;
-        carMinSpeed = temp11;
-        carMaxSpeed = temp11 + 15;
+        float minSpeed = CarControl_MyScript.carControl_Instance.currentSpeed * (0.3f);
+        if (!(minSpeed >= 30))
+            minSpeed = 30;
+        carMinSpeed = minSpeed;
+        carMaxSpeed = minSpeed + 15;
 
-        float temp1 = Random.Range(carMinSpeed, carMaxSpeed);
-        temp1 = Mathf.Round(temp1 * 10) / (10);
-        tempScript.topSpeed = temp1;
-        tempScript.createNewTrafficFront = true;
+        float trafficTopSpeed = Random.Range(carMinSpeed, carMaxSpeed);
+        trafficTopSpeed = Mathf.Round(trafficTopSpeed * 10) / (10);
+        trafficScript.topSpeed = trafficTopSpeed;
+        trafficScript.createNewTrafficFront = true;
 
         createExtraTraffic(distance_temp, track_pos);
 
@@ -160,27 +158,27 @@ public class CreateNewTrafficObject : MonoBehaviour
         {
             if ((track_pos == track1_x) || (track_pos == track2_x))
             {
-                tempScript.carforwarddirection_vector = Vector3.back;
-                tempScript.carreversedirection_vector = Vector3.forward;
-                tempScript.rotation_traffic = Quaternion.Euler(0, 180, 0);
+                trafficScript.carforwarddirection_vector = Vector3.back;
+                trafficScript.carreversedirection_vector = Vector3.forward;
+                trafficScript.rotation_traffic = Quaternion.Euler(0, 180, 0);
             }
             else
             {
-                tempScript.MOVABLE = checkAndGetMovable(drivingDir);
-                tempScript.carforwarddirection_vector = Vector3.forward;
-                tempScript.carreversedirection_vector = Vector3.back;
-                tempScript.rotation_traffic = Quaternion.Euler(0, 0, 0);
+                trafficScript.MOVABLE = checkAndGetMovable(drivingDir);
+                trafficScript.carforwarddirection_vector = Vector3.forward;
+                trafficScript.carreversedirection_vector = Vector3.back;
+                trafficScript.rotation_traffic = Quaternion.Euler(0, 0, 0);
             }
         }
         else
         {
-            tempScript.MOVABLE = checkAndGetMovable(drivingDir);
-            tempScript.carforwarddirection_vector = Vector3.forward;
-            tempScript.carreversedirection_vector = Vector3.back;
-            tempScript.rotation_traffic = Quaternion.Euler(0, 0, 0);
+            trafficScript.MOVABLE = checkAndGetMovable(drivingDir);
+            trafficScript.carforwarddirection_vector = Vector3.forward;
+            trafficScript.carreversedirection_vector = Vector3.back;
+            trafficScript.rotation_traffic = Quaternion.Euler(0, 0, 0);
         }
 
-        tempScript.updateNewValues();
+        trafficScript.updateNewValues();
     }
 
     /// <summary>
@@ -220,7 +218,6 @@ public class CreateNewTrafficObject : MonoBehaviour
         if (carindex <= 0)
             carindex = trafficCars_Prefabs.Length;
         carindex--;
-        int index = carindex;
         // The extra car sits 50 units beyond the main one, so each lane always gets a pair.
         float backDist = distance_temp + 50;
         Vector3 newpos = CarControl_MyScript.carControl_Instance.playerCar_Transform.position;
@@ -229,53 +226,52 @@ public class CreateNewTrafficObject : MonoBehaviour
 
 
         newpos.x = track;
-        GameObject temp = null;
-        temp = trafficCars_GO[index];
+        GameObject trafficCar = trafficCars_GO[carindex];
 
-        temp.gameObject.SetActive(true);
-        temp.transform.position = newpos;
-        temp.gameObject.GetComponent<Rigidbody>().rotation = Quaternion.identity;
-        TrafficScript tempScript = (TrafficScript)(temp.GetComponent("TrafficScript"));
-        tempScript.currentTrack_Axis = track;
+        trafficCar.gameObject.SetActive(true);
+        trafficCar.transform.position = newpos;
+        trafficCar.gameObject.GetComponent<Rigidbody>().rotation = Quaternion.identity;
+        TrafficScript trafficScript = (TrafficScript)(trafficCar.GetComponent("TrafficScript"));
+        trafficScript.currentTrack_Axis = track;
         //Random Speed generation ---------
-        float temp11 = CarControl_MyScript.carControl_Instance.currentSpeed * (0.3f);
-        if (!(temp11 >= 30))
-            temp11 = 30;
-        carMinSpeed = temp11;
-        carMaxSpeed = temp11 + 15;
-        float temp1 = Random.Range(carMinSpeed, carMaxSpeed);
-        temp1 = Mathf.Round(temp1 * 10) / (10);
-        tempScript.topSpeed = temp1;
+        float minSpeed = CarControl_MyScript.carControl_Instance.currentSpeed * (0.3f);
+        if (!(minSpeed >= 30))
+            minSpeed = 30;
+        carMinSpeed = minSpeed;
+        carMaxSpeed = minSpeed + 15;
+        float trafficTopSpeed = Random.Range(carMinSpeed, carMaxSpeed);
+        trafficTopSpeed = Mathf.Round(trafficTopSpeed * 10) / (10);
+        trafficScript.topSpeed = trafficTopSpeed;
         // Only the main car is marked to trigger the next front spawn, so each pair sets off one
         // new spawn rather than two.
-        tempScript.createNewTrafficFront = false;
+        trafficScript.createNewTrafficFront = false;
 
         int drivingDir = PlayerPrefs.GetInt("DriveDirections", 2);
         if (drivingDir == 2)
         {
             if ((track == track1_x) || (track == track2_x))
             {
-                tempScript.carforwarddirection_vector = Vector3.back;
-                tempScript.carreversedirection_vector = Vector3.forward;
-                tempScript.rotation_traffic = Quaternion.Euler(0, 180, 0);
+                trafficScript.carforwarddirection_vector = Vector3.back;
+                trafficScript.carreversedirection_vector = Vector3.forward;
+                trafficScript.rotation_traffic = Quaternion.Euler(0, 180, 0);
             }
             else
             {
-                tempScript.MOVABLE = checkAndGetMovable(drivingDir);
-                tempScript.carforwarddirection_vector = Vector3.forward;
-                tempScript.carreversedirection_vector = Vector3.back;
-                tempScript.rotation_traffic = Quaternion.Euler(0, 0, 0);
+                trafficScript.MOVABLE = checkAndGetMovable(drivingDir);
+                trafficScript.carforwarddirection_vector = Vector3.forward;
+                trafficScript.carreversedirection_vector = Vector3.back;
+                trafficScript.rotation_traffic = Quaternion.Euler(0, 0, 0);
             }
         }
         else
         {
-            tempScript.MOVABLE = checkAndGetMovable(drivingDir);
-            tempScript.carforwarddirection_vector = Vector3.forward;
-            tempScript.carreversedirection_vector = Vector3.back;
-            tempScript.rotation_traffic = Quaternion.Euler(0, 0, 0);
+            trafficScript.MOVABLE = checkAndGetMovable(drivingDir);
+            trafficScript.carforwarddirection_vector = Vector3.forward;
+            trafficScript.carreversedirection_vector = Vector3.back;
+            trafficScript.rotation_traffic = Quaternion.Euler(0, 0, 0);
         }
 
-        tempScript.updateNewValues();
+        trafficScript.updateNewValues();
     }
 
 }

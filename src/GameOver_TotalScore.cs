@@ -12,9 +12,8 @@ public class GameOver_TotalScore : MonoBehaviour
     {
         // A large font of 8% of the screen height, offset up by a quarter of the screen.
         GetComponent<GUIText>().fontSize = (int) (Screen.height * 0.08f);
-        var y = Screen.height / 4;
         var pos = GetComponent<GUIText>().pixelOffset;
-        pos.y = y;
+        pos.y = Screen.height / 4;
         GetComponent<GUIText>().pixelOffset = pos;
     }
 

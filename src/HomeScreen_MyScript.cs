@@ -198,7 +198,7 @@ public class HomeScreen_MyScript : MonoBehaviour {
 
 	public virtual void checkAndCreateMenuMusic (){
 		if(PlayerPrefs.GetInt("GameMusic",1)==1){
-			GameObject[] musicExistsArray=GameObject.FindGameObjectsWithTag("MenuMusic" as string);
+			GameObject[] musicExistsArray=GameObject.FindGameObjectsWithTag("MenuMusic");
 			if(musicExistsArray.Length<1){
 				Instantiate(menu_music, new Vector3(0,0,0), Quaternion.identity);
 			}
@@ -257,8 +257,7 @@ public class HomeScreen_MyScript : MonoBehaviour {
 	
 	public virtual void playClickSound (){
 		if(soundEnabled==1){
-		AudioSource audioSource=GetComponent<AudioSource>();
-		audioSource.Play();
+		GetComponent<AudioSource>().Play();
 		}
 	}
     /// <summary>

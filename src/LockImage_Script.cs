@@ -5,7 +5,6 @@ public class LockImage_Script : MonoBehaviour {
 
 	public virtual void Start() {
 		// A square one sixth of the screen height, centred on the object's position.
-		Rect rect = new Rect(((-Screen.height)/12),((-Screen.height)/12),(Screen.height/6),(Screen.height/6));
-		GetComponent<GUITexture>().pixelInset=rect;
+		GetComponent<GUITexture>().pixelInset=new Rect(((-Screen.height)/12),((-Screen.height)/12),(Screen.height/6),(Screen.height/6));
 	}
 }

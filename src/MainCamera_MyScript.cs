@@ -164,13 +164,11 @@ public class MainCamera_MyScript : MonoBehaviour
 		{
 			// Mathf.Lerp clamps speed_factor to 0..1. For example, 0.5 gives a z velocity of 5 and
 			// a local z of 1424, so the particles are placed farther ahead at speed.
-			float velocityZ = Mathf.Lerp(-40f, 50f, CarControl_MyScript.carControl_Instance.speed_factor);
 			Vector3 localVelocity = myParticleEmitter.localVelocity;
-			localVelocity.z = velocityZ;
+			localVelocity.z = Mathf.Lerp(-40f, 50f, CarControl_MyScript.carControl_Instance.speed_factor);
 			myParticleEmitter.localVelocity = localVelocity;
-			float positionZ = Mathf.Lerp(1274f, 1574f, CarControl_MyScript.carControl_Instance.speed_factor);
 			Vector3 localPosition = particle_GO.transform.localPosition;
-			localPosition.z = positionZ;
+			localPosition.z = Mathf.Lerp(1274f, 1574f, CarControl_MyScript.carControl_Instance.speed_factor);
 			particle_GO.transform.localPosition = localPosition;
 		}
 		// A zero endpoint means no glide. Otherwise the camera moves 30 units a second toward the

@@ -70,8 +70,7 @@ public class Options_MyScript : MonoBehaviour
         setTexts();
         // Title text is twice the size of the option labels: at a 1280 pixel wide screen it is 51
         // against 25.
-        float fontSize = Screen.width * 0.04f;
-        title.GetComponent<GUIText>().fontSize = (int)fontSize;
+        title.GetComponent<GUIText>().fontSize = (int)(Screen.width * 0.04f);
         title.GetComponent<GUIText>().text = Language.Get("OPTIONS");
 
         // When the stored default language is "EN" the default and English choices would be the
@@ -289,8 +288,7 @@ public class Options_MyScript : MonoBehaviour
     {
         if (soundEnabled == 1)
         {
-            AudioSource audio = GetComponent<AudioSource>();
-            audio.Play();
+            GetComponent<AudioSource>().Play();
         }
     }
 

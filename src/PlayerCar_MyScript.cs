@@ -132,8 +132,8 @@ public class PlayerCar_MyScript : MonoBehaviour
 	public void Start () {
 		
 		androidMode = PlayerPrefs.GetString ("AndroidMode", "Google");
-		gui_btnwidth = (int)(Screen.width / 6);
-		gui_btnheight = (int)(Screen.height / 12);
+		gui_btnwidth = Screen.width / 6;
+		gui_btnheight = Screen.height / 12;
 
 		distance_GUITEXT = distanceText.GetComponent<GUIText> ();
 		speed_GUITEXT = speedText.GetComponent<GUIText> ();
@@ -440,7 +440,7 @@ public class PlayerCar_MyScript : MonoBehaviour
 		// Challenge distance comes from the "Challenge_Distance" pref (default 1) and is compared
 		// to the car's distance. Example: 5 - 3.25 gives "1.75 Km". At zero or below the challenge
 		// is flagged complete and the text keeps its last value.
-		distleft = (float)challenge_distance - CarControl_MyScript.carControl_Instance.distance;
+		distleft = challenge_distance - CarControl_MyScript.carControl_Instance.distance;
 		if (distleft <= 0) {
 			carControlScript.timeTrailEnded = true;
 			carControlScript.challengeCompleted = true;
@@ -641,9 +641,9 @@ public class PlayerCar_MyScript : MonoBehaviour
 
 	public void destroyMenuMusic(){
 		if (PlayerPrefs.GetInt ("GameMusic", 1) == 1) {
-			GameObject[] menu_music = GameObject.FindGameObjectsWithTag ("MenuMusic");
-			for (int i = 0; i < menu_music.Length; i++)
-				Destroy (menu_music [i]);
+			GameObject[] menuMusicObjects = GameObject.FindGameObjectsWithTag ("MenuMusic");
+			for (int i = 0; i < menuMusicObjects.Length; i++)
+				Destroy (menuMusicObjects [i]);
 		}
 	}
 
@@ -652,15 +652,15 @@ public class PlayerCar_MyScript : MonoBehaviour
 		// so they still match.
 		if (PlayerPrefs.GetInt ("GameMusic", 1) == 1) {
 			//Destroy All Game Music in the scene.
-			GameObject[] game_music = GameObject.FindGameObjectsWithTag ("GameMusic");
-			for (int i = 0; i < game_music.Length; i++)
-				Destroy (game_music [i]);
+			GameObject[] gameMusicObjects = GameObject.FindGameObjectsWithTag ("GameMusic");
+			for (int i = 0; i < gameMusicObjects.Length; i++)
+				Destroy (gameMusicObjects [i]);
 			
 			
 			//Destroy All Game Music for rain storm in the scene.
-			GameObject[] game_music_rain = GameObject.FindGameObjectsWithTag ("RainStrom");
-			for (int i = 0; i < game_music_rain.Length; i++)
-				Destroy (game_music_rain [i]);
+			GameObject[] rainStormObjects = GameObject.FindGameObjectsWithTag ("RainStrom");
+			for (int i = 0; i < rainStormObjects.Length; i++)
+				Destroy (rainStormObjects [i]);
 		}
 	}
 
@@ -672,7 +672,7 @@ public class PlayerCar_MyScript : MonoBehaviour
 			if (game_music_list.Length < 1) {
 				Transform camera_trans = GameObject.FindGameObjectWithTag("MainCamera").transform;
 				
-				GameObject game_musicObj = null;
+				GameObject game_musicObj;
 				if(PlayerPrefs.GetString ("Atmosphere", "Day") == "Rain"){
 					game_musicObj = Instantiate (game_music_rain, new Vector3 (0, 0, 0), Quaternion.identity) as GameObject;
 					GameObject game_music_rainObj = Instantiate (game_music_rain_strom, new Vector3 (0, 0, 0), Quaternion.identity) as GameObject;
@@ -704,8 +704,7 @@ public class PlayerCar_MyScript : MonoBehaviour
 		oneOnOne_GO.transform.position = new Vector3 (66, 0.4761617f, 8.419454f);
 		
 		//Match Score Board Script .
-		OneOnOne_Script oneOnOnescreen = null;
-		oneOnOnescreen = (OneOnOne_Script)oneOnOne_GO.GetComponent ("OneOnOne_Script");
+		OneOnOne_Script oneOnOnescreen = (OneOnOne_Script)oneOnOne_GO.GetComponent ("OneOnOne_Script");
 		oneOnOnescreen.GetAndShowResult (leading,carnum);
 	}
 
@@ -716,8 +715,7 @@ public class PlayerCar_MyScript : MonoBehaviour
 		policeChaseScreen_GO.transform.position = new Vector3 (66, 0.4761617f, 8.419454f);
 		
 		//Match Score Board Script .
-		PoliceChase_Screen policechasescreen = null;
-		policechasescreen = (PoliceChase_Screen)policeChaseScreen_GO.GetComponent ("PoliceChase_Screen");
+		PoliceChase_Screen policechasescreen = (PoliceChase_Screen)policeChaseScreen_GO.GetComponent ("PoliceChase_Screen");
 		policechasescreen.GetAndShowResult (theifCaptured);
 	}
 
@@ -727,8 +725,7 @@ public class PlayerCar_MyScript : MonoBehaviour
 		challengeScreen_GO.transform.position = new Vector3 (66, 0.4761617f, 8.419454f);
 
 		//Match Score Board Script .
-		Challenge_ScoreBoard challengescoreboard = null;
-		challengescoreboard = (Challenge_ScoreBoard)challengeScreen_GO.GetComponent ("Challenge_ScoreBoard");
+		Challenge_ScoreBoard challengescoreboard = (Challenge_ScoreBoard)challengeScreen_GO.GetComponent ("Challenge_ScoreBoard");
 		challengescoreboard.GetAndShowResult (challengeStatus);
 		createCameraAndShareGameObject ();
 	}
@@ -741,16 +738,14 @@ public class PlayerCar_MyScript : MonoBehaviour
 		gameOverScreen_GO.transform.position = new Vector3 (66, 0.4761617f, 8.419454f);
 
 		//Match Score Board Script .
-		GameOver_ScoreBoard gameover_scoreboard = null;	
-		gameover_scoreboard = (GameOver_ScoreBoard)gameOverScreen_GO.GetComponent ("GameOver_ScoreBoard");
+		GameOver_ScoreBoard gameover_scoreboard = (GameOver_ScoreBoard)gameOverScreen_GO.GetComponent ("GameOver_ScoreBoard");
 		gameover_scoreboard.GetAndShowResult (gameHighscoreName);
 		createCameraAndShareGameObject ();
 	}
 	
 	public void cameraButtonClicked(){
 		//Change the camera angle.
-		MainCamera_MyScript maincam_script = null;
-		maincam_script = (MainCamera_MyScript)camera_Obj.GetComponent ("MainCamera_MyScript");
+		MainCamera_MyScript maincam_script = (MainCamera_MyScript)camera_Obj.GetComponent ("MainCamera_MyScript");
 		maincam_script.changeCameraAngle ();
 	}
 	
@@ -766,8 +761,7 @@ public class PlayerCar_MyScript : MonoBehaviour
 	public void playClickSound(){
 		// The click sound uses this object's AudioSource and is muted when sound is 0.
 		if (sound == 1) {
-			AudioSource bkgr_sound = GetComponent<AudioSource> ();
-			bkgr_sound.Play ();
+			GetComponent<AudioSource>().Play();
 		}
 	}
 	

@@ -27,12 +27,12 @@ public class SetFontSizeAndTextPlayGame : MonoBehaviour {
 		musictext.GetComponent<GUIText>().text                        =  Language.Get("MUSIC") ;
 		
 		// Menu button text scales with width, so a 1280 wide screen gives size 28.
-		float obj_width                                 = Screen.width * 0.0225f                                       ;
-		resume_text.GetComponent<GUIText>().fontSize    = (int)obj_width                                                 ;
-		restart_text.GetComponent<GUIText>().fontSize      = (int)obj_width                                                 ;
-		options_text.GetComponent<GUIText>().fontSize   = (int)obj_width                                                 ;
-		quit_text.GetComponent<GUIText>().fontSize      = (int)obj_width                                                 ;
-		resume_options_text.GetComponent<GUIText>().fontSize = (int)obj_width                                            ;
+		float fontSize                                  = Screen.width * 0.0225f                                       ;
+		resume_text.GetComponent<GUIText>().fontSize    = (int)fontSize                                                  ;
+		restart_text.GetComponent<GUIText>().fontSize      = (int)fontSize                                                  ;
+		options_text.GetComponent<GUIText>().fontSize   = (int)fontSize                                                  ;
+		quit_text.GetComponent<GUIText>().fontSize      = (int)fontSize                                                  ;
+		resume_options_text.GetComponent<GUIText>().fontSize = (int)fontSize                                             ;
 		
 		resume_text.GetComponent<GUIText>().text        = Language.Get("RESUME"      )                                   ;
 		restart_text.GetComponent<GUIText>().text          = Language.Get("RESTART"        )                                   ;

@@ -25,14 +25,12 @@ public class ShowChallengeCash_Script : MonoBehaviour {
 		// keeps moving right off screen.
 		if(transform.position.x < 0.5f && showTime > Time.realtimeSinceStartup)
 		{
-			float posvalue                                                                                      = transform.position.x + 0.05f;
 			Vector3 position                                                                                    = transform.position          ;
-			position.x = posvalue                                                                               ;
+			position.x += 0.05f                                                                                 ;
 			transform.position = position                                                                       ;
 		}else if(showTime < Time.realtimeSinceStartup){
-			float posvalue1                                                                                     = transform.position.x + 0.05f;
 			Vector3 position1                                                                                   = transform.position          ;
-			position1.x = posvalue1                                                                             ;
+			position1.x += 0.05f                                                                                ;
 			transform.position = position1                                                                      ;
 		}
 	}
