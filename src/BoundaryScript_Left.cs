@@ -11,13 +11,11 @@ public class BoundaryScript_Left : MonoBehaviour {
 
 	public virtual void OnCollisionEnter(Collision collision) {
 		// Lerp clamps: at speed 0 the angle is 10, at speed 5 and above it is 1.
-		var speed = car.GetComponent<Rigidbody>().velocity.magnitude / lowestSteerAtSpeed; 
-		float added = 0;
-		float steeringAngle = Mathf.Lerp(lowSteeringAngle, highSteeringAngle, speed);
+		var steerBlend = car.GetComponent<Rigidbody>().velocity.magnitude / lowestSteerAtSpeed; 
+		float steeringAngle = Mathf.Lerp(lowSteeringAngle, highSteeringAngle, steerBlend);
 
 		// Scaled by 0.9: 9 when stopped, 0.9 at speed, positive to steer away from the left edge.
-		added += 0.9f;
-		steeringAngle *= added;
+		steeringAngle *= 0.9f;
 		frontLeft_wheel.steerAngle = steeringAngle;
 		frontRight_wheel.steerAngle = steeringAngle;
 	}

@@ -11,13 +11,11 @@ public class BoundaryScript_Right : MonoBehaviour {
 
 	public virtual void OnCollisionEnter(Collision collision) {
 		// Same clamped blend as the left boundary: 10 at rest, 1 at speed 5 or more.
-		var speed = car.GetComponent<Rigidbody>().velocity.magnitude / lowestSteerAtSpeed; 
-		float added = 0;
-		float steeringAngle = Mathf.Lerp(lowSteeringAngle, highSteeringAngle, speed);
+		var steerBlend = car.GetComponent<Rigidbody>().velocity.magnitude / lowestSteerAtSpeed; 
+		float steeringAngle = Mathf.Lerp(lowSteeringAngle, highSteeringAngle, steerBlend);
 
 		// Scaled by -1.9, giving a stronger negative angle: -19 at rest, -1.9 at speed.
-		added -= 1.9f;
-		steeringAngle *= added;
+		steeringAngle *= -1.9f;
 		frontLeft_wheel.steerAngle = steeringAngle;
 		frontRight_wheel.steerAngle = steeringAngle;
 	}

@@ -26,8 +26,8 @@ public class CarUpgrade_Methods : MonoBehaviour
 		confirmPopUp_Script = (ConfirmPopUp_Script)PopUp_GO.GetComponent("ConfirmPopUp_Script");
 		
 		// Both lookups need a tagged object in the scene; Start throws if either tag is missing.
-		var SetterAndGetter = GameObject.FindGameObjectWithTag("SetterAndGetter");
-		setterAndGetter = (CarUpgradeLevel_SetandGet)SetterAndGetter.GetComponent("CarUpgradeLevel_SetandGet");
+		var setterAndGetterGO = GameObject.FindGameObjectWithTag("SetterAndGetter");
+		setterAndGetter = (CarUpgradeLevel_SetandGet)setterAndGetterGO.GetComponent("CarUpgradeLevel_SetandGet");
 
 
 		var selectedCarGO = GameObject.FindGameObjectWithTag("SelectedCar");
@@ -39,9 +39,7 @@ public class CarUpgrade_Methods : MonoBehaviour
 	/// rather than reused from the click.
 	/// </summary>
 	public virtual void accelerationUpgradeConfirm() {
-		int cash = 0;  // You have this many gold currency!
-    	
-      	cash = PlayerPrefs.GetInt("TotalCoins",0);
+		int cash = PlayerPrefs.GetInt("TotalCoins",0);
       	
       	
         var carAccelerUpgradeCost = setterAndGetter.getAccelerationUpgradeCoinsRequired(carupgrade.selectedCar);
@@ -72,7 +70,7 @@ public class CarUpgrade_Methods : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Only shows the pop-up; no coins are spent until speedUpgradeConfirm-style Confirm runs for
+	/// Only shows the pop-up; no coins are spent until accelerationUpgradeConfirm runs for
 	/// "UpgradeAcceleration".
 	/// </summary>
 	public virtual void accelerationUpgradeButtonClicked(){
@@ -94,9 +92,7 @@ public class CarUpgrade_Methods : MonoBehaviour
 	/// "BuyCash", otherwise pay and level up.
 	/// </summary>
 	public virtual void speedUpgradeConfirm() {
-		int cash = 0;  // You have this many gold currency!
-    	
-      	cash = PlayerPrefs.GetInt("TotalCoins",0);
+		int cash = PlayerPrefs.GetInt("TotalCoins",0);
 		
       	
       	var carSpeedUpgradeCost = setterAndGetter.getSpeedUpgradeCoinsRequired(carupgrade.selectedCar);
@@ -143,9 +139,7 @@ public class CarUpgrade_Methods : MonoBehaviour
 	/// Same flow for handling, keyed to "UpgradeHandling".
 	/// </summary>
 	public virtual void handlingUpgradeConfirm() {
-		int cash = 0;  // You have this many gold currency!
-    	
-		cash = PlayerPrefs.GetInt("TotalCoins",0);
+		int cash = PlayerPrefs.GetInt("TotalCoins",0);
       	
       	var carHandlingUpgradeCost = setterAndGetter.getHandlingUpgradeCoinsRequired(carupgrade.selectedCar);
         
@@ -188,9 +182,7 @@ public class CarUpgrade_Methods : MonoBehaviour
 	/// Same flow for brakes, keyed to "UpgradeBrake".
 	/// </summary>
 	public virtual void brakeUpgradeConfirm() {
-		int cash = 0;  // You have this many gold currency!
-    	
-		cash = PlayerPrefs.GetInt("TotalCoins",0);
+		int cash = PlayerPrefs.GetInt("TotalCoins",0);
       	
       	var carBrakeUpgradeCost = setterAndGetter.getBrakeUpgradeCoinsRequired(carupgrade.selectedCar);
       	

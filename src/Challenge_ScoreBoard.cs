@@ -86,17 +86,14 @@ public class Challenge_ScoreBoard : MonoBehaviour
         // On success only Quit is shown, moved toward the middle and Restart hidden; the OnGUI
         // buttons follow the same rule.
         if(challengeStatus){
-        	float tempXPosition;
         	Vector3 tempPosition;
         	
-        	tempXPosition = -65.58334f;
         	tempPosition = quit_back.transform.localPosition;
-        	tempPosition.x = tempXPosition;
+        	tempPosition.x = -65.58334f;
         	quit_back.transform.localPosition = tempPosition;
         	
-        	tempXPosition = -65.50001f;
         	tempPosition = quit_text.transform.localPosition;
-        	tempPosition.x = tempXPosition;
+        	tempPosition.x = -65.50001f;
         	quit_text.transform.localPosition = tempPosition;
         	
         	restart_text.gameObject.SetActive(false);
@@ -141,8 +138,6 @@ public class Challenge_ScoreBoard : MonoBehaviour
 			//increase challenge level
 			increaseLevel();
 		} else {
-			cashWon=0;
-			
 			challenge_cash_GO.SetActive(false);
 			
 			challengeStatus_titile.GetComponent<GUIText>().text = Language.Get("TIME_UP")+" !!!";
@@ -174,8 +169,8 @@ public class Challenge_ScoreBoard : MonoBehaviour
 		if(gameMusic==1){
 		    // Creates menu music only when none exists, so returning to the menu never stacks two
 		    // players.
-		    GameObject[] mm = GameObject.FindGameObjectsWithTag("MenuMusic");
-		    if(mm.Length<1)
+		    GameObject[] menuMusicObjects = GameObject.FindGameObjectsWithTag("MenuMusic");
+		    if(menuMusicObjects.Length<1)
 		    	Instantiate(menu_music,new Vector3(0,0,0), Quaternion.identity);
 		}
 	}

@@ -11,14 +11,12 @@ public class GameOver_TotalCoins : MonoBehaviour
     public virtual void Start()
     {
         // Places the text 20 pixels left of and below the screen centre.
-        var y = Screen.height / 2 - 20;
         var pos = GetComponent<GUIText>().pixelOffset;
-        pos.y = y;
+        pos.y = Screen.height / 2 - 20;
         GetComponent<GUIText>().pixelOffset = pos;
 
-        var x = Screen.width / 2 - 20;
         var pos2 = GetComponent<GUIText>().pixelOffset;
-        pos2.x = x;
+        pos2.x = Screen.width / 2 - 20;
         GetComponent<GUIText>().pixelOffset = pos2;
     }
 

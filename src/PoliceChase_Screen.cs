@@ -77,16 +77,15 @@ public class PoliceChase_Screen : MonoBehaviour {
 		}
 	}
 	public virtual string getDoubleCashText () {
-		string tString = Language.Get("DOUBLE_CASH");
+		string doubleCashText = Language.Get("DOUBLE_CASH");
 		// Each space becomes a line break so the label stacks inside the narrow button.
-		tString = tString.Replace(" ", "\n");
-		return tString;
+		doubleCashText = doubleCashText.Replace(" ", "\n");
+		return doubleCashText;
 	}
 	public virtual void addCoinsToTotalCoins (int killed) {
-		int income = 0;
 		// Each kill earns 250, doubled when DoubleCash is set; for example 3 kills give 750, or
 		// 1500 doubled.
-		income = doubleCashMutiplier  *250 * killed;
+		int income = doubleCashMutiplier  *250 * killed;
 		PoliceChase_cash_GO.SetActive(true);
 		PoliceChase_cash.GetComponent<GUIText>().text = string.Empty + income;
 		PoliceChaseStatus_titile.GetComponent<GUIText>().text = Language.Get("TIME_UP") + " !!!";
@@ -129,23 +128,20 @@ public class PoliceChase_Screen : MonoBehaviour {
 		GUI.backgroundColor = Color.clear;
 		// Buttons sit a quarter of the screen height above the bottom; each is one sixth of the
 		// width by one twelfth of the height.
-		int tY = Screen.height - (int)(Screen.height/4);
+		int buttonY = Screen.height - Screen.height/4;
 		int width = Screen.width/6; 
 		int height = Screen.height/12;
-		float t1X;
-		t1X = (Screen.width/2) - width/2;
-		// Only this second value is used: the menu button ends a quarter width left of centre,
-		// mirroring the replay button on the right.
-		t1X = ((Screen.width/2) - width ) - (width/4);
-		if (GUI.Button(new Rect(((Screen.width/2)+(width/4)), tY, width, height),empty_texture)) {
+		// The menu button ends a quarter width left of centre, mirroring the replay button.
+		float menuButtonX = Screen.width/2 - width - width/4;
+		if (GUI.Button(new Rect(((Screen.width/2)+(width/4)), buttonY, width, height),empty_texture)) {
 			PlayerPrefs.SetString("LoadLevel","PlayGame");
 			Application.LoadLevel("Loading");
 		}
-		if (GUI.Button(new Rect(t1X, tY, width, height),empty_texture)) {
+		if (GUI.Button(new Rect(menuButtonX, buttonY, width, height),empty_texture)) {
 			menuButtonClicked();
 		}
 		if (doubleCashMutiplier == 1) {
-			if (GUI.Button(new Rect(((Screen.width/2)+(width/4)) + (Screen.width * 0.2f), tY - (Screen.height * 0.06f), width, height * 0.8f),empty_texture)) {
+			if (GUI.Button(new Rect(((Screen.width/2)+(width/4)) + (Screen.width * 0.2f), buttonY - (Screen.height * 0.06f), width, height * 0.8f),empty_texture)) {
 				buyCashClicked();
 			}
 		}

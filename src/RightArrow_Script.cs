@@ -12,9 +12,8 @@ public class RightArrow_Script : MonoBehaviour {
 		}
 		// Button side is one tenth of the screen height, placed two sides in from the left edge
 		// and one up from the bottom.
-		float d = Screen.height / 10; 
-		Rect rightarrow_pos = new Rect(-(Screen.width/2) + (2 * d) , -(Screen.height/2) + d, d,   d);
-		GetComponent<GUITexture>().pixelInset = rightarrow_pos;
+		float buttonSize = Screen.height / 10; 
+		GetComponent<GUITexture>().pixelInset = new Rect(-(Screen.width/2) + (2 * buttonSize) , -(Screen.height/2) + buttonSize, buttonSize,   buttonSize);
 	}
 	public virtual void FixedUpdate () {
 		if (car_script.death) {

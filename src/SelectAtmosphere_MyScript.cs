@@ -189,8 +189,7 @@ public class SelectAtmosphere_MyScript : MonoBehaviour
     /// </summary>
     public virtual void rainPurchaseConfirm()
     {
-        int coins = default(int);
-        coins = PlayerPrefs.GetInt("TotalCoins", 0);
+        int coins = PlayerPrefs.GetInt("TotalCoins", 0);
         int cost = 10000;
         // A short balance opens the "BuyCash" prompt and leaves coins and the lock untouched.
         if (coins < cost)
@@ -223,8 +222,7 @@ public class SelectAtmosphere_MyScript : MonoBehaviour
 
     public virtual void desertPurchaseConfirm()
     {
-        int coins = default(int);
-        coins = PlayerPrefs.GetInt("TotalCoins", 0);
+        int coins = PlayerPrefs.GetInt("TotalCoins", 0);
         int cost = 10000;
         if (coins < cost)
         {
@@ -250,8 +248,7 @@ public class SelectAtmosphere_MyScript : MonoBehaviour
 
     public virtual void snowPurchaseConfirm()
     {
-        int coins = default(int);
-        coins = PlayerPrefs.GetInt("TotalCoins", 0);
+        int coins = PlayerPrefs.GetInt("TotalCoins", 0);
         // Snow costs 20000, twice desert or rain.
         int cost = 20000;
         if (coins < cost)
@@ -278,8 +275,7 @@ public class SelectAtmosphere_MyScript : MonoBehaviour
 
     public virtual void nightPurchaseConfirm()
     {
-        int coins = default(int);
-        coins = PlayerPrefs.GetInt("TotalCoins", 0);
+        int coins = PlayerPrefs.GetInt("TotalCoins", 0);
         // Night costs 40000, the dearest setting.
         int cost = 40000;
         if (coins < cost)

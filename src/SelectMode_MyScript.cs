@@ -45,7 +45,7 @@ public class SelectMode_MyScript : MonoBehaviour {
 		
 		soundEnabled = PlayerPrefs.GetInt("GameSound", 1);
 		
-		GameObject fadeObject = GameObject.FindGameObjectWithTag("FadeObject") as GameObject;
+		GameObject fadeObject = GameObject.FindGameObjectWithTag("FadeObject");
 		fadeObject_script = fadeObject.GetComponent("FadingCanvasScript") as FadingCanvasScript;
 		
 		fadeObject_script.fadeInCanvas();
@@ -167,9 +167,7 @@ public class SelectMode_MyScript : MonoBehaviour {
 		// Stores the time the lock ends, not the time of the claim; getLastBonusPlayedTime and
 		// Update compare against it directly. DateTime.ToString uses the current culture, and
 		// TryParse reads it back the same way.
-		DateTime current_date_time = DateTime.Now;
-		
-		DateTime endDateTime = current_date_time.AddHours(12);
+		DateTime endDateTime = DateTime.Now.AddHours(12);
 		
 		PlayerPrefs.SetString("DailyBonusTime", endDateTime.ToString());
 	}
@@ -184,16 +182,6 @@ public class SelectMode_MyScript : MonoBehaviour {
 			time = DateTime.Now.ToString();
 			PlayerPrefs.SetString("DailyBonusTime", time);
 		}
-		
-		DateTime lasttime;
-		lasttime = DateTime.MinValue;
-		DateTime.TryParse(time,out lasttime);
-		
-		DateTime currenttime = DateTime.Now;
-		
-		long seconds=(currenttime-lasttime).Seconds;
-		long minutes=(currenttime-lasttime).Minutes;
-		long hours=(currenttime-lasttime).Hours;
 		
 	}
 

@@ -5,8 +5,7 @@ using System;
 public class SetGameScoreFontSize : MonoBehaviour {
 	public virtual    void Start (){
 		// Score text is 3 percent of screen height, 21 on a 720 high screen.
-		float font = 0.03f * Screen.height;
-		GetComponent<GUIText>().fontSize = (int)font ;
+		GetComponent<GUIText>().fontSize = (int)(0.03f * Screen.height);
 		// Two score objects, matched by their object name, get a localised label with a starting
 		// value on a second line.
 		if(gameObject.name == "DailyBonus_Cash")

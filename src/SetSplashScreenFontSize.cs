@@ -26,9 +26,9 @@ public class SetSplashScreenFontSize : MonoBehaviour {
 			GetComponent<GUIText>().color = color                                                                               ;
 		}else{
 			alphavalue += 0.01f                                                                                                 ;
-			Color color2        = GetComponent<GUIText>().color                                                                 ;
-			color2.a = alphavalue                                                                                               ;
-			GetComponent<GUIText>().color = color2                                                                              ;
+			Color color         = GetComponent<GUIText>().color                                                                 ;
+			color.a = alphavalue                                                                                                ;
+			GetComponent<GUIText>().color = color                                                                               ;
 
 		}
 		// Once alpha reaches 1 the text fades out; HomeScreen loads once it falls to 0 after that.

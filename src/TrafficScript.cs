@@ -101,7 +101,7 @@ public class TrafficScript : MonoBehaviour {
     
     private bool accelerate;
     
-    private string atm;
+    private string atmosphere;
     
     /// <summary>
     /// The four lane centres on x are compared with ==, so currentTrack_Axis must be set to exactly
@@ -119,7 +119,7 @@ public class TrafficScript : MonoBehaviour {
     }
     
     public virtual void Awake() {
-        this.atm = PlayerPrefs.GetString("Atmosphere", "Day");
+        this.atmosphere = PlayerPrefs.GetString("Atmosphere", "Day");
     }
     
     public virtual void Start() {
@@ -310,9 +310,8 @@ public class TrafficScript : MonoBehaviour {
         else {
             // When no lane change is in progress, x is held at the last value, so collisions
             // cannot push the car sideways.
-            float x = this.temp_xposition;
             var tempVectorPos = this.trafficTransform.position;
-            tempVectorPos.x = x;
+            tempVectorPos.x = this.temp_xposition;
             this.trafficTransform.position = tempVectorPos;
         }
     }
@@ -378,9 +377,8 @@ public class TrafficScript : MonoBehaviour {
         }
         // Height and rotation are forced every physics step, so physics contact never lifts or
         // turns the car.
-        float y = this.y_pos;
         var tempVectorPos = this.transform.position;
-        tempVectorPos.y = y;
+        tempVectorPos.y = this.y_pos;
         this.transform.position = tempVectorPos;
         this.trafficTransform.rotation = this.rotation_traffic;
     }
@@ -453,8 +451,8 @@ public class TrafficScript : MonoBehaviour {
     }
     
     public virtual void checkAndHideIndicators() {
-        if (((this.atm != "Night") 
-                    && (this.atm != "Snow"))) {
+        if (((this.atmosphere != "Night") 
+                    && (this.atmosphere != "Snow"))) {
             this.hideLeftIndicators();
             this.hideRightIndicators();
         }
@@ -527,8 +525,8 @@ public class TrafficScript : MonoBehaviour {
     public virtual void createNewTraffic() {
         // Needs exactly one object tagged CreateTraffic; the next car is spawned in this car's
         // lane.
-        GameObject respawn = GameObject.FindGameObjectWithTag("CreateTraffic");
-        CreateNewTrafficObject createTrafficScript = ((CreateNewTrafficObject)(respawn.GetComponent("CreateNewTrafficObject")));
+        GameObject createTrafficGO = GameObject.FindGameObjectWithTag("CreateTraffic");
+        CreateNewTrafficObject createTrafficScript = ((CreateNewTrafficObject)(createTrafficGO.GetComponent("CreateNewTrafficObject")));
         createTrafficScript.createNewTraffic(this.currentTrack_Axis);
     }
 
