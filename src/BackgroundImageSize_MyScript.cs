@@ -6,8 +6,7 @@ public class BackgroundImageSize_MyScript : MonoBehaviour {
 	public void Start () {
 		// Sizes the texture to the whole screen in pixels, so it is set once at start and not
 		// updated if the resolution changes.
-		Rect temp = new Rect(0,0,Screen.width, Screen.height);
-		GetComponent<GUITexture>().pixelInset = temp;
+		GetComponent<GUITexture>().pixelInset = new Rect(0, 0, Screen.width, Screen.height);
 	}
 
 	public void Main () {}

@@ -192,7 +192,7 @@ public class CarUpgradeLevel_SetandGet : MonoBehaviour {
 		int carCurrAccLevel = getAccelerationLevel (carName);
 		carDefAcc = carDefAcc + (carCurrAccLevel - 1);
 		
-		return (float)carDefAcc/(float)MAX_ACCELERATION;
+		return carDefAcc/MAX_ACCELERATION;
 	}
 
 	/// <summary>
@@ -206,7 +206,7 @@ public class CarUpgradeLevel_SetandGet : MonoBehaviour {
 		if (carCurrSpLevel != 1)
 			carDefSp = carDefSp + ((carCurrSpLevel * 5) - 5);
 		
-		return (float)carDefSp/ (float)MAX_SPEED;
+		return carDefSp/ MAX_SPEED;
 	}
 	
 	/// <summary>
@@ -222,7 +222,7 @@ public class CarUpgradeLevel_SetandGet : MonoBehaviour {
 			carDefHand = carDefHand + ((carCurrHandLevel * 0.05f) - 0.05f);
 		}
 		
-		return (float)carDefHand/(float)MAX_HANDLING;
+		return carDefHand/MAX_HANDLING;
 	}
 
 	/// <summary>
@@ -237,7 +237,7 @@ public class CarUpgradeLevel_SetandGet : MonoBehaviour {
 		if (carCurrBrakeLevel != 1)
 			carDefBrake = carDefBrake + ((carCurrBrakeLevel * 5) - 5);
 		
-		return (float)carDefBrake/(float)MAX_BRAKE;
+		return carDefBrake/MAX_BRAKE;
 	}
 	
 	/// <summary>
@@ -249,7 +249,7 @@ public class CarUpgradeLevel_SetandGet : MonoBehaviour {
 		int carDefAcc = getCarDefaultAcceleration (carName);
 		carDefAcc = (int)(carDefAcc + (MAX_UPGRADELEVEL-1));
 
-		return (float)carDefAcc/(float)MAX_ACCELERATION;
+		return carDefAcc/MAX_ACCELERATION;
 	}
 
 	public virtual float getSpeedMaxBarWidth(string carName) {
@@ -257,7 +257,7 @@ public class CarUpgradeLevel_SetandGet : MonoBehaviour {
 		int carDefSp = getCarDefaultSpeed (carName);
 		carDefSp = (int)(carDefSp + ((MAX_UPGRADELEVEL * 5) - 5));
 		
-		return (float)carDefSp/ (float)MAX_SPEED;
+		return carDefSp/ MAX_SPEED;
 	}
 	
 	public virtual float getHandlingMaxBarWidth(string carName) {
@@ -265,7 +265,7 @@ public class CarUpgradeLevel_SetandGet : MonoBehaviour {
 		float carDefHand = getCarDefaultHandling (carName);
 		carDefHand = carDefHand + ((MAX_UPGRADELEVEL * 0.05f) - 0.05f);
 		
-		return (float)carDefHand/(float)MAX_HANDLING;
+		return carDefHand/MAX_HANDLING;
 	}
 
 	public virtual float getBrakeMaxBarWidth(string carName) {
@@ -273,13 +273,13 @@ public class CarUpgradeLevel_SetandGet : MonoBehaviour {
 		int carDefBrake = getCarDefaultBrake (carName);
 		carDefBrake = (int)(carDefBrake + ((MAX_UPGRADELEVEL * 5) - 5));
 		
-		return (float)carDefBrake/(float)MAX_BRAKE;
+		return carDefBrake/MAX_BRAKE;
 	}
 	
 	
 	public virtual string getAccelerationUpgradeCoinsRequired(string carName) {
 		int currAccLevel = getAccelerationLevel(carName);
-		string outputStr = null;
+		string outputStr;
 		if (currAccLevel >= MAX_UPGRADELEVEL) {
 			outputStr = MAX_REACHED;
 		}
@@ -292,7 +292,7 @@ public class CarUpgradeLevel_SetandGet : MonoBehaviour {
 	
 	public virtual string getSpeedUpgradeCoinsRequired(string carName) {
 		int currSpeedLevel = getSpeedLevel(carName);
-		string outputStr = null;
+		string outputStr;
 		if (currSpeedLevel >= MAX_UPGRADELEVEL) {
 			outputStr = MAX_REACHED;
 		}
@@ -305,7 +305,7 @@ public class CarUpgradeLevel_SetandGet : MonoBehaviour {
 	
 	public virtual string getHandlingUpgradeCoinsRequired(string carName) {
 		int currHandlingLevel = getHandlingLevel(carName);
-		string outputStr = null;
+		string outputStr;
 		if (currHandlingLevel >= MAX_UPGRADELEVEL) {
 			outputStr = MAX_REACHED;
 		}
@@ -318,7 +318,7 @@ public class CarUpgradeLevel_SetandGet : MonoBehaviour {
 	
 	public virtual string getBrakeUpgradeCoinsRequired(string carName) {
 		int currBrakeLevel = getBrakeLevel(carName);
-		string outputStr = null;
+		string outputStr;
 		if (currBrakeLevel >= MAX_UPGRADELEVEL) {
 			outputStr = MAX_REACHED;
 		}
@@ -378,9 +378,7 @@ public class CarUpgradeLevel_SetandGet : MonoBehaviour {
 		
 		float carDefHand = getCarDefaultHandling (carName);
 		
-		int carCurrHandLevel = 5;
-		
-		carDefHand = carDefHand + ((carCurrHandLevel * 0.05f) - 0.05f);
+		carDefHand = carDefHand + ((MAX_UPGRADELEVEL * 0.05f) - 0.05f);
 		
 		carDefHand *= 19;
 		

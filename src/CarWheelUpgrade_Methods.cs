@@ -64,10 +64,9 @@ public class CarWheelUpgrade_Methods : MonoBehaviour
 	public virtual void checkAndUnlockWheels (string carname){
 		selectedCar = carname;
 		
-		var wheelIndex = 0;
 	    for (var i = 0; i < wheelCoinsText.Length; i++) {
 	    	// Slot 0 of the text and lock arrays is wheel 3.
-	    	wheelIndex = i + 3;
+	    	var wheelIndex = i + 3;
 	    	
 	    	string isWheelPurchased = PlayerPrefs.GetString(selectedCar  + "_wheel"+wheelIndex+"_purchased","false");
 	    	if(isWheelPurchased == "true"){
@@ -106,9 +105,7 @@ public class CarWheelUpgrade_Methods : MonoBehaviour
 	public virtual void unlockWheel3Confirm(){
 		int cash = PlayerPrefs.GetInt("TotalCoins",0);  // You have this many gold currency!
     	
-        var wheelRequired = WHEEL3_PRICE;
-      	
-		if(cash < wheelRequired) {
+		if(cash < WHEEL3_PRICE) {
 			var insufficientCashMessage = Language.Get("INSUFFICIENT_CASH_MESSAGE");
 			confirmPopUp_Script.showPopUp(insufficientCashMessage,"BuyCash");
 		} else {
@@ -126,11 +123,9 @@ public class CarWheelUpgrade_Methods : MonoBehaviour
 	
 	public virtual void unlockWheel3Clicked(){
 		playClickSound();
-      	var carWheelCost = WHEEL3_PRICE;
-        
       	string upgradeConfirmationMsg = Language.Get("UPGRADE_WHEEL_MESSAGE");
         
-        upgradeConfirmationMsg = upgradeConfirmationMsg.Replace("1",carWheelCost+" ");
+        upgradeConfirmationMsg = upgradeConfirmationMsg.Replace("1",WHEEL3_PRICE+" ");
         
         confirmPopUp_Script.showPopUp(upgradeConfirmationMsg,"UpgradeWheel3");
 	}
@@ -142,9 +137,7 @@ public class CarWheelUpgrade_Methods : MonoBehaviour
 	public virtual void unlockWheel4Confirm(){
 		int cash = PlayerPrefs.GetInt("TotalCoins",0);  // You have this many gold currency!
     	
-        var wheelRequired = WHEEL4_PRICE;
-      	
-		if(cash < wheelRequired) {
+		if(cash < WHEEL4_PRICE) {
 			var insufficientCashMessage = Language.Get("INSUFFICIENT_CASH_MESSAGE");
 			confirmPopUp_Script.showPopUp(insufficientCashMessage,"BuyCash");
 		} else {
@@ -161,11 +154,9 @@ public class CarWheelUpgrade_Methods : MonoBehaviour
 	
 	public virtual void unlockWheel4Clicked(){
 		playClickSound();
-      	var carWheelCost = WHEEL4_PRICE;
-        
       	string upgradeConfirmationMsg = Language.Get("UPGRADE_WHEEL_MESSAGE");
         
-        upgradeConfirmationMsg = upgradeConfirmationMsg.Replace("1",carWheelCost+" ");
+        upgradeConfirmationMsg = upgradeConfirmationMsg.Replace("1",WHEEL4_PRICE+" ");
         
         confirmPopUp_Script.showPopUp(upgradeConfirmationMsg,"UpgradeWheel4");
 	}
@@ -174,9 +165,7 @@ public class CarWheelUpgrade_Methods : MonoBehaviour
 	public virtual void unlockWheel5Confirm(){
 		int cash = PlayerPrefs.GetInt("TotalCoins",0);  // You have this many gold currency!
     	
-        var wheelRequired = WHEEL5_PRICE;
-      	
-		if(cash < wheelRequired) {
+		if(cash < WHEEL5_PRICE) {
 			var insufficientCashMessage = Language.Get("INSUFFICIENT_CASH_MESSAGE");
 			confirmPopUp_Script.showPopUp(insufficientCashMessage,"BuyCash");
 		} else {
@@ -193,11 +182,9 @@ public class CarWheelUpgrade_Methods : MonoBehaviour
 	
 	public virtual void unlockWheel5Clicked(){
 		playClickSound();
-      	var carWheelCost = WHEEL5_PRICE;
-        
       	string upgradeConfirmationMsg = Language.Get("UPGRADE_WHEEL_MESSAGE");
         
-        upgradeConfirmationMsg = upgradeConfirmationMsg.Replace("1",carWheelCost+" ");
+        upgradeConfirmationMsg = upgradeConfirmationMsg.Replace("1",WHEEL5_PRICE+" ");
         
         confirmPopUp_Script.showPopUp(upgradeConfirmationMsg,"UpgradeWheel5");
 	}
@@ -205,9 +192,7 @@ public class CarWheelUpgrade_Methods : MonoBehaviour
 	public virtual void unlockWheel6Confirm(){
 		int cash = PlayerPrefs.GetInt("TotalCoins",0);  // You have this many gold currency!
     	
-        var wheelRequired = WHEEL6_PRICE;
-      	
-		if(cash < wheelRequired) {
+		if(cash < WHEEL6_PRICE) {
 			var insufficientCashMessage = Language.Get("INSUFFICIENT_CASH_MESSAGE");
 			confirmPopUp_Script.showPopUp(insufficientCashMessage,"BuyCash");
 		} else {
@@ -224,11 +209,9 @@ public class CarWheelUpgrade_Methods : MonoBehaviour
 	
 	public virtual void unlockWheel6Clicked(){
 		playClickSound();
-      	var carWheelCost = WHEEL6_PRICE;
-        
       	string upgradeConfirmationMsg = Language.Get("UPGRADE_WHEEL_MESSAGE");
         
-        upgradeConfirmationMsg = upgradeConfirmationMsg.Replace("1",carWheelCost+" ");
+        upgradeConfirmationMsg = upgradeConfirmationMsg.Replace("1",WHEEL6_PRICE+" ");
         
         confirmPopUp_Script.showPopUp(upgradeConfirmationMsg,"UpgradeWheel6");
 	}
@@ -236,9 +219,7 @@ public class CarWheelUpgrade_Methods : MonoBehaviour
 	public virtual void unlockWheel7Confirm(){
 		int cash = PlayerPrefs.GetInt("TotalCoins",0);  // You have this many gold currency!
     	
-        var wheelRequired = WHEEL7_PRICE;
-      	
-		if(cash < wheelRequired) {
+		if(cash < WHEEL7_PRICE) {
 			var insufficientCashMessage = Language.Get("INSUFFICIENT_CASH_MESSAGE");
 			confirmPopUp_Script.showPopUp(insufficientCashMessage,"BuyCash");
 		} else {
@@ -255,11 +236,9 @@ public class CarWheelUpgrade_Methods : MonoBehaviour
 	
 	public virtual void unlockWheel7Clicked(){
 		playClickSound();
-      	var carWheelCost = WHEEL7_PRICE;
-        
       	string upgradeConfirmationMsg = Language.Get("UPGRADE_WHEEL_MESSAGE");
         
-        upgradeConfirmationMsg = upgradeConfirmationMsg.Replace("1",carWheelCost+" ");
+        upgradeConfirmationMsg = upgradeConfirmationMsg.Replace("1",WHEEL7_PRICE+" ");
         
         confirmPopUp_Script.showPopUp(upgradeConfirmationMsg,"UpgradeWheel7");
 	}
@@ -267,9 +246,7 @@ public class CarWheelUpgrade_Methods : MonoBehaviour
 	public virtual void unlockWheel8Confirm(){
 		int cash = PlayerPrefs.GetInt("TotalCoins",0);  // You have this many gold currency!
     	
-        var wheelRequired = WHEEL8_PRICE;
-      	
-		if(cash < wheelRequired) {
+		if(cash < WHEEL8_PRICE) {
 			var insufficientCashMessage = Language.Get("INSUFFICIENT_CASH_MESSAGE");
 			confirmPopUp_Script.showPopUp(insufficientCashMessage,"BuyCash");
 		} else {
@@ -286,19 +263,16 @@ public class CarWheelUpgrade_Methods : MonoBehaviour
 	
 	public virtual void unlockWheel8Clicked(){
 		playClickSound();
-      	var carWheelCost = WHEEL8_PRICE;
-        
       	string upgradeConfirmationMsg = Language.Get("UPGRADE_WHEEL_MESSAGE");
         
-        upgradeConfirmationMsg = upgradeConfirmationMsg.Replace("1",carWheelCost+" ");
+        upgradeConfirmationMsg = upgradeConfirmationMsg.Replace("1",WHEEL8_PRICE+" ");
         
         confirmPopUp_Script.showPopUp(upgradeConfirmationMsg,"UpgradeWheel8");
 	}
 	
 	public virtual void playClickSound(){
 		if(soundEnabled==1){
-			AudioSource audioSource = this.GetComponent<AudioSource>();
-			audioSource.Play();
+			GetComponent<AudioSource>().Play();
 		}
 	}
 

@@ -28,9 +28,8 @@ public class CoinsPosition_MyScript : MonoBehaviour
 	}
 	
 	public virtual void updateCoinPosition() {
-		float zVal = transform.position.z+300;
 		Vector3 gamePos = transform.position;
-		gamePos.z = zVal;
+		gamePos.z = transform.position.z + 300;
 		transform.position = gamePos;
 	}
 }

@@ -28,12 +28,12 @@ public class CoinsScore_MyScript : MonoBehaviour
     public virtual void Start()
     {
 
-        GameObject player = GameObject.FindGameObjectWithTag("Car");
-        // Only logs; the next line still dereferences player and throws if no object has the "Car"
+        GameObject car = GameObject.FindGameObjectWithTag("Car");
+        // Only logs; the next line still dereferences car and throws if no object has the "Car"
         // tag.
-        if (player == null)
+        if (car == null)
             Debug.LogError("No Game Object found with tag player");
-        carControlScript = (CarControl_MyScript)player.GetComponent("CarControl_MyScript");
+        carControlScript = (CarControl_MyScript)car.GetComponent("CarControl_MyScript");
 
         // Font scales with screen width: 3% of a 1000-pixel-wide screen gives size 30.
         GetComponent<GUIText>().fontSize = (int)((0.03f) * Screen.width);

@@ -56,25 +56,24 @@ public class ConfirmPopUp_Script : MonoBehaviour
         }
 
         //floats
-        float screenW_0_6w = 0.6F * Screen.width;
+        float popUpWidth = 0.6F * Screen.width;
         // Background is 60% of screen width wide and a quarter of that tall: on a 1000-pixel
         // screen, 600 by 150, centred by the negative half offsets.
-        float screenW_0_4w = 0.25F * screenW_0_6w;
+        float popUpHeight = 0.25F * popUpWidth;
         // Integer division: a 1000-pixel width gives 166, and the buttons are 60% of that.
-        int sW_16 = Screen.width / 6;
+        int buttonBaseWidth = Screen.width / 6;
         // Integer division happens before the float conversion, so a 1080-pixel height gives 90.
-        float sH_16 = Screen.height / 12;
+        float buttonBaseHeight = Screen.height / 12;
 
         //set gui attributes
-        background.GetComponent<GUITexture>().pixelInset = new Rect(-screenW_0_6w / 2, -screenW_0_4w / 2, screenW_0_6w, screenW_0_4w);
-        float fontSizeTitle = 0.023F * Screen.width;
-        title.GetComponent<GUIText>().fontSize = (int)fontSizeTitle;
+        background.GetComponent<GUITexture>().pixelInset = new Rect(-popUpWidth / 2, -popUpHeight / 2, popUpWidth, popUpHeight);
+        title.GetComponent<GUIText>().fontSize = (int)(0.023F * Screen.width);
         yes_text.GetComponent<GUIText>().text = Language.Get("YES");
         no_text.GetComponent<GUIText>().text = Language.Get("NO");
         yes_text.GetComponent<GUIText>().fontSize = (int)((0.015f) * Screen.width);
         no_text.GetComponent<GUIText>().fontSize = (int)((0.015f) * Screen.width);
-        yes_back.GetComponent<GUITexture>().pixelInset = new Rect(0, 0, (0.6f * sW_16), (0.6f * sH_16));
-        no_back.GetComponent<GUITexture>().pixelInset = new Rect(0, 0, (0.6f * sW_16), (0.6f * sH_16));
+        yes_back.GetComponent<GUITexture>().pixelInset = new Rect(0, 0, (0.6f * buttonBaseWidth), (0.6f * buttonBaseHeight));
+        no_back.GetComponent<GUITexture>().pixelInset = new Rect(0, 0, (0.6f * buttonBaseWidth), (0.6f * buttonBaseHeight));
     }
 
     /// <summary>
@@ -211,8 +210,7 @@ public class ConfirmPopUp_Script : MonoBehaviour
     {
         if (soundEnabled == 1)
         {
-            AudioSource audio = GetComponent<AudioSource>();
-            audio.Play();
+            GetComponent<AudioSource>().Play();
         }
     }
 

@@ -30,9 +30,9 @@ public class CreateRoad : MonoBehaviour
     public virtual void createNewRoad()
     {
         newpos.z = newpos.z + roadlength;
-        GameObject tempObj = (GameObject)Instantiate(road, newpos, Quaternion.identity);
-        DestroyRoadOnCarPass tempScript = (DestroyRoadOnCarPass)tempObj.GetComponent("DestroyRoadOnCarPass");
-        tempScript.roadMaterial = getRoadMaterial();
+        GameObject roadPiece = (GameObject)Instantiate(road, newpos, Quaternion.identity);
+        DestroyRoadOnCarPass roadPiece_Script = (DestroyRoadOnCarPass)roadPiece.GetComponent("DestroyRoadOnCarPass");
+        roadPiece_Script.roadMaterial = getRoadMaterial();
     }
 
     public virtual Material getRoadMaterial()

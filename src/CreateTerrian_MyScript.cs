@@ -80,7 +80,7 @@ public class CreateTerrian_MyScript : MonoBehaviour
     /// </summary>
     public virtual void intitializeDayEnvironment(int i)
     {
-        GameObject temp = null;
+        GameObject temp;
         if (i == 0)
         {
             for (int p = 0; p < 3; p++)
@@ -361,10 +361,8 @@ public class CreateTerrian_MyScript : MonoBehaviour
 
         fencing_Pooled.transform.position = newpos;
         // The fence sits 45 units behind the block start, at a fixed height of 0.1.
-        float pos_temp1 = fencing_Pooled.transform.position.z - 45;
-        fencing_Pooled.transform.position = new Vector3(fencing_Pooled.transform.position.x, fencing_Pooled.transform.position.y, pos_temp1);
-        pos_temp1 = 0.1f;
-        fencing_Pooled.transform.position = new Vector3(fencing_Pooled.transform.position.x, pos_temp1, fencing_Pooled.transform.position.z);
+        fencing_Pooled.transform.position = new Vector3(fencing_Pooled.transform.position.x, fencing_Pooled.transform.position.y, fencing_Pooled.transform.position.z - 45);
+        fencing_Pooled.transform.position = new Vector3(fencing_Pooled.transform.position.x, 0.1f, fencing_Pooled.transform.position.z);
         fencing_Pooled.SetActive(true);
     }
 

@@ -15,24 +15,20 @@ public class HighScore_back : MonoBehaviour
     public virtual void Update()
     {
         
-        var x_pos = -Screen.width / 2 ;
         var pos = GetComponent<GUITexture>().pixelInset;
-        pos.x = x_pos;
+        pos.x = -Screen.width / 2;
         GetComponent<GUITexture>().pixelInset = pos;
         
-        var y_pos = -Screen.height * 0.14f;
         var pos2 = GetComponent<GUITexture>().pixelInset;
-        pos2.y = y_pos;
+        pos2.y = -Screen.height * 0.14f;
         GetComponent<GUITexture>().pixelInset = pos2;
         
-        var width = Screen.width;
         var pos3 = GetComponent<GUITexture>().pixelInset;
-        pos3.width = width;
+        pos3.width = Screen.width;
         GetComponent<GUITexture>().pixelInset = pos3;
         
-        var height = Screen.height * 0.12f;
         var pos4 = GetComponent<GUITexture>().pixelInset;
-        pos4.height = height;
+        pos4.height = Screen.height * 0.12f;
         GetComponent<GUITexture>().pixelInset = pos4;
     }
 

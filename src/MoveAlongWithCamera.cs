@@ -8,9 +8,8 @@ public class MoveAlongWithCamera : MonoBehaviour {
 
 		// Holds the object 480 units ahead of the camera on Z; running in Update may leave it one
 		// frame behind the camera's movement.
-		float newZposition = camera_GO.transform.position.z + 480;
 		Vector3 newposition = gameObject.transform.position;
-		newposition.z=newZposition;
+		newposition.z = camera_GO.transform.position.z + 480;
 		gameObject.transform.position = newposition;
 	}
 }

@@ -12,9 +12,9 @@ public class ReCreateGameObjects_ExtraLife : MonoBehaviour {
 		CarControl_MyScript carControlScript = (CarControl_MyScript)car.GetComponent("CarControl_MyScript");
 		carControlScript.releaseCar();
 		carControlScript.resetGame();
-		GameObject CreateTraffic = GameObject.FindGameObjectWithTag("CreateTraffic");
-		CreateNewTrafficObject CTO = (CreateNewTrafficObject)CreateTraffic.GetComponent("CreateNewTrafficObject");
-		CTO.createFirstTrafficCars();
+		GameObject createTraffic_GO = GameObject.FindGameObjectWithTag("CreateTraffic");
+		CreateNewTrafficObject createTraffic_Script = (CreateNewTrafficObject)createTraffic_GO.GetComponent("CreateNewTrafficObject");
+		createTraffic_Script.createFirstTrafficCars();
 		Destroy(gameObject,2);
 	}
 }

@@ -17,13 +17,12 @@ public class SelectModeTextAndFontSize : MonoBehaviour
     public virtual void Start()
     {
         float fontSize = Screen.width * 0.04f;
-        float tmpFontSize = default(float);
         string currentLanguage = string.Empty + Language.CurrentLanguage();
         title.GetComponent<GUIText>().text = Language.Get("SELECT_MODE");
         endless_text.GetComponent<GUIText>().text = Language.Get("ENDLESS");
         time_trial_text.GetComponent<GUIText>().text = Language.Get("TIMETRIAL") + "\n" + Language.Get("100_SECONDS");
         title.GetComponent<GUIText>().fontSize = (int)fontSize;
-        tmpFontSize = 0.0225f * Screen.width;
+        float tmpFontSize = 0.0225f * Screen.width;
         endless_text.GetComponent<GUIText>().fontSize = (int)tmpFontSize;
         // For these languages, labels over 10 characters use 1.75% of screen width instead of
         // 2.25%.
@@ -86,23 +85,19 @@ public class SelectModeTextAndFontSize : MonoBehaviour
     {
         // Negative integer division, e.g. -1920/2 = -960, so the strip starts at the left screen
         // edge when its anchor is at the centre.
-        float pos = -Screen.width / 2;
         Rect inset = row_texture.GetComponent<GUITexture>().pixelInset;
-        inset.x = pos;
+        inset.x = -Screen.width / 2;
         row_texture.GetComponent<GUITexture>().pixelInset = inset;
         // The strip spans the full width and 12% of screen height, its bottom 14% of the height
         // below the anchor.
-        pos = -Screen.height * 0.14f;
         inset = row_texture.GetComponent<GUITexture>().pixelInset;
-        inset.y = pos;
+        inset.y = -Screen.height * 0.14f;
         row_texture.GetComponent<GUITexture>().pixelInset = inset;
-        float size = Screen.width;
         inset = row_texture.GetComponent<GUITexture>().pixelInset;
-        inset.width = size;
+        inset.width = Screen.width;
         row_texture.GetComponent<GUITexture>().pixelInset = inset;
-        size = Screen.height * 0.12f;
         inset = row_texture.GetComponent<GUITexture>().pixelInset;
-        inset.height = size;
+        inset.height = Screen.height * 0.12f;
         row_texture.GetComponent<GUITexture>().pixelInset = inset;
     }
 }

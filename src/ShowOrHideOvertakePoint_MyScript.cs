@@ -12,7 +12,7 @@ public class ShowOrHideOvertakePoint_MyScript : MonoBehaviour {
 	public     GUIText                tm;
 	public     bool                   showPoint;
 	public     CarControl_MyScript    car_script;
-	private    Vector3                collisionPosition = Vector3.zero; 
+	private    Vector3                pointPosition = Vector3.zero; 
 	private    string                 comboScore;
 	private    int                    normalSize;
 	private    int                    comboSize;         
@@ -40,8 +40,8 @@ public class ShowOrHideOvertakePoint_MyScript : MonoBehaviour {
 			comboPoint_Color.b                  = 68/255f                     ;
 			comboPoint_Color.a                  = 1                     ;
 			
-			GameObject score                                            = GameObject.FindGameObjectWithTag("ScoreBoard");
-			score_script                        = (MainScoreBoard_MyScript)score.GetComponent("MainScoreBoard_MyScript");
+			GameObject scoreBoard                                       = GameObject.FindGameObjectWithTag("ScoreBoard");
+			score_script                        = (MainScoreBoard_MyScript)scoreBoard.GetComponent("MainScoreBoard_MyScript");
 			car_script                          = (CarControl_MyScript)car.GetComponent("CarControl_MyScript");
 			
 		}
@@ -55,9 +55,9 @@ public class ShowOrHideOvertakePoint_MyScript : MonoBehaviour {
 		tm.fontSize                             = normalSize;
 		// WorldToViewportPoint gives 0 to 1 screen coordinates, which is what a GUIText position
 		// uses.
-		collisionPosition                       = maincamera.WorldToViewportPoint(overtakePoint_Position)  ;
-		collisionPosition.y                     += 0.07f;
-		tm.transform.position                   = collisionPosition                                        ;
+		pointPosition                           = maincamera.WorldToViewportPoint(overtakePoint_Position)  ;
+		pointPosition.y                         += 0.07f;
+		tm.transform.position                   = pointPosition                                            ;
 		comboScore                              = "" + score_script.overtakeComboScore;
 		tm.color                                = overtakePoint_Color                                      ;
 		
@@ -76,9 +76,9 @@ public class ShowOrHideOvertakePoint_MyScript : MonoBehaviour {
 	/// </summary>
 	public virtual     void showComboPoint (){
 		tm.fontSize                             = comboSize                                               ;
-		collisionPosition                       = maincamera.WorldToViewportPoint(CarControl_MyScript.carControl_Instance.playerCar_Transform.position)  ;
-		collisionPosition.y                     += 0.12f                                                   ;
-		tm.transform.position                   = collisionPosition                                        ;
+		pointPosition                           = maincamera.WorldToViewportPoint(CarControl_MyScript.carControl_Instance.playerCar_Transform.position)  ;
+		pointPosition.y                         += 0.12f                                                   ;
+		tm.transform.position                   = pointPosition                                            ;
 		comboScore                              = "5000" ;
 		tm.color                                = comboPoint_Color                                      ;
 		
