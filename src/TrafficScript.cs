@@ -365,7 +365,7 @@ public class TrafficScript : MonoBehaviour {
         }
         else {
             if (((this.brake == true) 
-                        && (this.traffic_brake != default(TrafficCar_Brake)))) {
+                        && (this.traffic_brake != null))) {
                 this.applySuddenBrake();
             }
             else {
@@ -491,8 +491,8 @@ public class TrafficScript : MonoBehaviour {
     /// change on the next Update.
     /// </summary>
     public virtual void checkSideClearOrNot() {
-        if (((this.leftCheck == default(LeftTrafficCheck)) 
-                    || (this.rightCheck == default(RightTrafficCheck)))) {
+        if (((this.leftCheck == null) 
+                    || (this.rightCheck == null))) {
             this.activateColliders();
         }
         if ((this.targetAxis > this.trafficTransform.position.x)) {
