@@ -29,9 +29,9 @@ public class ShowChallengeCash_Script : MonoBehaviour {
 			position.x += 0.05f                                                                                 ;
 			transform.position = position                                                                       ;
 		}else if(showTime < Time.realtimeSinceStartup){
-			Vector3 position1                                                                                   = transform.position          ;
-			position1.x += 0.05f                                                                                ;
-			transform.position = position1                                                                      ;
+			Vector3 position                                                                                    = transform.position          ;
+			position.x += 0.05f                                                                                 ;
+			transform.position = position                                                                       ;
 		}
 	}
 	public virtual     void Main (){}

@@ -21,9 +21,9 @@ public class ShowTheifMissedText : MonoBehaviour {
 	/// </summary>
 	public virtual     string getStringInFormat (){
 		string textsent                                                                         = Language.Get("CRIMINAL_LOST")         ;
-		string formatted                                                                      = textsent[0] +""                       ;
-		formatted                                                                             = formatted.ToUpper() + ""            ;
-		formatted                                                                             = formatted + textsent.Substring(1, textsent.Length - 1);
+		string formatted                                                                        = textsent[0] +""                       ;
+		formatted                                                                               = formatted.ToUpper() + ""            ;
+		formatted                                                                               = formatted + textsent.Substring(1, textsent.Length - 1);
 		return formatted;
 	}
 	public virtual      void Update (){
